@@ -1,0 +1,178 @@
+using System;
+using System.Windows.Forms;
+
+
+public partial class ArtiSpeedDialog : System.Windows.Forms.Form
+{
+	private System.Windows.Forms.Label[] labName;
+	private System.Windows.Forms.Label[] labValue;
+	private System.Windows.Forms.HScrollBar[] scrValue;
+	private System.Windows.Forms.Button btnOK;
+	private System.Windows.Forms.Button btnReset;
+
+	/// <summary>
+	/// Required designer variable.
+	/// </summary>
+	private System.ComponentModel.Container components = null;
+
+	private static bool updateControls = false;
+
+	public ArtiSpeedDialog()
+	{
+		//
+		// Required for Windows Form Designer support
+		//
+		bool initialized = false;
+		try
+		{
+			InitializeComponent();
+			initControls();
+			initialized = true;
+			return;
+		}
+		finally
+		{
+			// If construction throws, the form is disposed so no partly built window survives.
+			if (!initialized)
+			{
+				base.Dispose(true);
+			}
+		}
+	}
+
+	private void dbi()
+	{
+	}
+
+	protected unsafe void setControls()
+	{
+		int num = 0;
+		int num2 = 0;
+		GesMod* ptr = GesModView.gesMod;
+		if (ptr != null)
+		{
+			// Setting Value below raises ValueChanged; this flag stops the handler from writing
+			// back into the model while the controls are refreshed.
+			updateControls = true;
+			num2 = 0;
+			// The six relative speeds are consecutive doubles starting 528 bytes into the model, 8
+			// bytes apart; scroll bar i maps to offset 528 + i * 8.
+			ptr = (GesMod*)((byte*)ptr + 528);
+			do
+			{
+				// Scroll units are tenths of the speed, so 1.25 truncates to 12; out-of-range
+				// values are clamped to the bar's limits, while the label still shows the stored
+				// value.
+				num = (int)(*(double*)ptr * 10.0);
+				while (num < scrValue[num2].Minimum)
+				{
+					num = scrValue[num2].Minimum;
+				}
+				while (num > scrValue[num2].Maximum)
+				{
+					num = scrValue[num2].Maximum;
+				}
+				scrValue[num2].Value = num;
+				Label obj = labValue[num2];
+				string format = "{0:0.0}";
+				object[] args = new object[1] { *(double*)ptr };
+				obj.Text = string.Format(MainWin.numberFormat, format, args);
+				num2++;
+				ptr = (GesMod*)((byte*)ptr + 8);
+			}
+			while (num2 < 6);
+			updateControls = false;
+		}
+	}
+
+	private unsafe void scrValue_ValueChanged(object sender, EventArgs e)
+	{
+		if (!updateControls)
+		{
+			int num = 0;
+			int i = -1;
+			for (num = 0; num < 6; num++)
+			{
+				if (sender == scrValue[num])
+				{
+					i = num;
+				}
+			}
+			if (i != -1)
+			{
+				// A bar value of 15 stores a speed of 1.5.
+				double num2 = (double)scrValue[i].Value * 0.1;
+				*(double*)((byte*)GesModView.gesMod + 528 + i * 8) = num2;
+				setControls();
+			}
+		}
+	}
+
+	private void btnOK_Click(object sender, EventArgs e)
+	{
+		Close();
+	}
+
+	private void ArtiSpeedDialog_Shown(object sender, EventArgs e)
+	{
+		setControls();
+	}
+
+	/// <summary>
+	/// Required method for Designer support - do not modify
+	/// the contents of this method with the code editor.
+	/// </summary>
+	private void InitializeComponent()
+	{
+		btnOK = new System.Windows.Forms.Button();
+		btnReset = new System.Windows.Forms.Button();
+		SuspendLayout();
+		btnOK.Location = new System.Drawing.Point(12, 199);
+		btnOK.Name = "btnOK";
+		btnOK.Size = new System.Drawing.Size(75, 23);
+		btnOK.TabIndex = 0;
+		btnOK.Text = "OK";
+		btnOK.UseVisualStyleBackColor = true;
+		btnOK.Click += new System.EventHandler(btnOK_Click);
+		btnReset.Location = new System.Drawing.Point(205, 199);
+		btnReset.Name = "btnReset";
+		btnReset.Size = new System.Drawing.Size(75, 23);
+		btnReset.TabIndex = 1;
+		btnReset.Text = "Reset";
+		btnReset.UseVisualStyleBackColor = true;
+		btnReset.Click += new System.EventHandler(btnReset_Click);
+		base.AcceptButton = btnOK;
+		base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
+		base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+		base.ClientSize = new System.Drawing.Size(292, 234);
+		base.Controls.Add(btnReset);
+		base.Controls.Add(btnOK);
+		base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+		base.MaximizeBox = false;
+		base.MinimizeBox = false;
+		base.Name = "ArtiSpeedDialog";
+		base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+		base.Text = "Relative speed of the articulators";
+		base.Shown += new System.EventHandler(ArtiSpeedDialog_Shown);
+		ResumeLayout(false);
+	}
+
+	/// <summary>
+	/// Clean up any resources being used.
+	/// </summary>
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			try
+			{
+				return;
+			}
+			finally
+			{
+				base.Dispose(disposing: true);
+			}
+		}
+		base.Dispose(disposing: false);
+	}
+}
