@@ -134,9 +134,84 @@ public partial class AnatomyDialog : System.Windows.Forms.Form {
     }
 
     private static unsafe bool loadPhoneList(string fileName) {
-        {
-            return true;
+        bool loaded = VocalTractView.loadSpeakerData(fileName, AnatomyDialog.tract, AnatomyDialog.phoneList, false, true);
+        AnatomyDialog.instance.lstPhonemes_DropDown(AnatomyDialog.instance.lstPhonemes, System.EventArgs.Empty);
+        return loaded;
+    }
+
+    /// <summary>
+    /// One row for each of the 14 low-level parameters: its name, a bar in hundredths over the
+    /// parameter's range and its value.
+    /// </summary>
+    private void initControls() {
+        this.labParamName = new System.Windows.Forms.Label[14];
+        this.labParamValue = new System.Windows.Forms.Label[14];
+        this.scrParamValue = new System.Windows.Forms.HScrollBar[14];
+
+        for (int p = 0; p < 14; p++) {
+            int y = 18 + p * 45;
+
+            this.labParamName[p] = new System.Windows.Forms.Label();
+            this.labParamName[p].Location = new System.Drawing.Point(11, y);
+            this.labParamName[p].AutoSize = true;
+            this.labParamName[p].Text = NativeCode.anatomyNames[p];
+
+            this.labParamValue[p] = new System.Windows.Forms.Label();
+            this.labParamValue[p].Location = new System.Drawing.Point(180, y);
+            this.labParamValue[p].AutoSize = true;
+            this.labParamValue[p].Text = "0";
+
+            this.scrParamValue[p] = new System.Windows.Forms.HScrollBar();
+            this.scrParamValue[p].Location = new System.Drawing.Point(14, y + 16);
+            this.scrParamValue[p].Size = new System.Drawing.Size(243, 20);
+            this.scrParamValue[p].LargeChange = 1;
+            this.scrParamValue[p].Minimum = (int)(NativeCode.anatomyMin[p] * 100.0);
+            this.scrParamValue[p].Maximum = (int)(NativeCode.anatomyMax[p] * 100.0);
+            this.scrParamValue[p].ValueChanged += new System.EventHandler(this.scrParam_ValueChanged);
+
+            this.groupLowLevelParams.Controls.Add(this.labParamName[p]);
+            this.groupLowLevelParams.Controls.Add(this.labParamValue[p]);
+            this.groupLowLevelParams.Controls.Add(this.scrParamValue[p]);
         }
+    }
+
+    /// <summary>
+    /// Sets the phone chosen in the combo box, taken from the dialog's own phone list, on the tract
+    /// and recomputes the tract's sections.
+    /// </summary>
+    private static unsafe void adaptSelectedPhone() {
+        string name = (string)AnatomyDialog.instance.lstPhonemes.SelectedItem;
+        if (name == null) {
+            return;
+        }
+
+        sbyte* nativeName = stackalloc sbyte[16];
+        Module1.StringToNativeANSI(name, nativeName, 16);
+        int index = Module1.FindPhoneIndex(AnatomyDialog.phoneList, nativeName);
+        if (index == -1) {
+            return;
+        }
+
+        double* values = (double*)((byte*)AnatomyDialog.phoneList + index * 424 + 24);
+        for (int i = 0; i < 25; i++) {
+            *(double*)((byte*)AnatomyDialog.tract + 19216648 + i * 104) = values[i];
+        }
+
+        Module1.calculateTVParams(AnatomyDialog.tract);
+    }
+
+    /// <summary> Back to the starting speaker: an adult man saying "a:". </summary>
+    public unsafe void btnReset_Click(System.Object sender, System.EventArgs e) {
+        AdaptationView.age_month = this.scrAge.Maximum;
+        AdaptationView.isMale = true;
+        NativeCode.AnatomyParamsTemplate(AdaptationView.anatomyParams, AdaptationView.age_month, AdaptationView.isMale);
+        NativeCode.AnatomyParamsSynthesis(AdaptationView.anatomyParams, AdaptationView.vocalTract);
+
+        this.lstPhonemes.SelectedItem = "a:";
+        adaptSelectedPhone();
+        this.setControls();
+
+        MainWin.paintAll();
     }
 
     private void releaseInstance() {

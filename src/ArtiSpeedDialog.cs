@@ -108,6 +108,51 @@ public partial class ArtiSpeedDialog : System.Windows.Forms.Form
 		}
 	}
 
+	/// <summary>
+	/// One row for each of the six articulators: its name, a bar in tenths of the relative speed
+	/// (0.1 to 3.0) and the value.
+	/// </summary>
+	private void initControls()
+	{
+		string[] names = { "Jaw", "Lips", "Tongue tip", "Tongue body", "Velum", "Glottis" };
+		labName = new Label[6];
+		labValue = new Label[6];
+		scrValue = new HScrollBar[6];
+		for (int i = 0; i < 6; i++)
+		{
+			int y = 12 + i * 30;
+			labName[i] = new Label();
+			labName[i].Location = new System.Drawing.Point(12, y + 3);
+			labName[i].AutoSize = true;
+			labName[i].Text = names[i];
+			scrValue[i] = new HScrollBar();
+			scrValue[i].Location = new System.Drawing.Point(100, y);
+			scrValue[i].Size = new System.Drawing.Size(130, 20);
+			scrValue[i].LargeChange = 1;
+			scrValue[i].Minimum = 1;
+			scrValue[i].Maximum = 30;
+			scrValue[i].ValueChanged += new EventHandler(scrValue_ValueChanged);
+			labValue[i] = new Label();
+			labValue[i].Location = new System.Drawing.Point(240, y + 3);
+			labValue[i].AutoSize = true;
+			Controls.Add(labName[i]);
+			Controls.Add(scrValue[i]);
+			Controls.Add(labValue[i]);
+		}
+	}
+
+	/// <summary>
+	/// All six speeds back to 1.0.
+	/// </summary>
+	private unsafe void btnReset_Click(object sender, EventArgs e)
+	{
+		for (int i = 0; i < 6; i++)
+		{
+			*(double*)((byte*)GesModView.gesMod + 528 + i * 8) = 1.0;
+		}
+		setControls();
+	}
+
 	private void btnOK_Click(object sender, EventArgs e)
 	{
 		Close();

@@ -1,3 +1,4 @@
+using VocalTractLab;
 using System;
 
 internal partial class Module1
@@ -656,7 +657,6 @@ internal partial class Module1
         return AMP / ((product + omega) / (omega * omega + alpha * alpha));
     }
 
-    internal static unsafe sbyte* FindChar(sbyte* _Str, int _Ch) => Module1.dco(_Str, _Ch);
 
     internal static unsafe Matrix2x2* CopyMatrix(Matrix2x2* result, Matrix2x2* x)
     {

@@ -18,7 +18,7 @@ using std;
     /// declared calling convention must match the native side, since on x86 a mismatch leaves the
     /// stack unbalanced after the call.
     /// </summary>
-    internal class Module1
+    internal partial class Module1
     {
         /// <summary>
         /// FixedAddressValueType keeps this static at one address for the life of the app domain,
@@ -84,7 +84,6 @@ using std;
         [SuppressUnmanagedCodeSecurity]
         public static unsafe extern void* _getFiberPtrId();
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void _amsg_exit(int p0);
@@ -103,7 +102,6 @@ using std;
         /// stop being processed for that time. 0 gives up the rest of the time slice without a
         /// fixed wait.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void Sleep(uint p0);
@@ -114,22 +112,18 @@ using std;
         /// it cannot hold arrive as best-fit or replacement characters. The native side receives a
         /// temporary copy freed when the call returns, so it must not keep the pointer.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void ReportErrorMessage(string p0, Exception p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void ReportMessage(string p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void RunNativeCleanup();
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void ReportNestedException(Exception p0, Exception p1);
@@ -139,7 +133,6 @@ using std;
         /// delegate alive. Hold a managed reference to p0 for as long as native code may call it.
         /// Once the delegate is collected, a later callback jumps into freed code.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void RegisterEventHandler(EventHandler p0);
@@ -148,7 +141,6 @@ using std;
         /// Runs the C runtime's exit-time callbacks and flushes its streams, then returns to the
         /// caller instead of ending the process.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void _cexit();
@@ -156,12 +148,10 @@ using std;
         /// <summary>
         /// Ends the process; code after this call does not run.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void terminate();
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
@@ -171,37 +161,30 @@ using std;
         /// Build into memory that stays at one address until the object is destroyed, such as a
         /// native block or a stack allocation.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.MemoryBlock* ConstructMemoryBlock(std.MemoryBlock* p0, std.MemoryBlock* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.MemoryBlock* ConstructMemoryBlock(std.MemoryBlock* p0, sbyte* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void DestroyMemoryBlock(std.MemoryBlock* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe sbyte* GetBlockText(std.MemoryBlock* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.NativeHandle* ConstructNativeHandle(std.NativeHandle* p0, std.NativeHandle* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.CopyRecord* ConstructCopyRecord(std.CopyRecord* p0, std.CopyRecord* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void* @new(uint p0);
@@ -209,17 +192,14 @@ using std;
         /// <summary>
         /// Throws the native exception object p0 described by p1 and does not return.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void delete(void* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void DeleteArray(void* p0);
@@ -228,27 +208,22 @@ using std;
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void* NewArray(uint p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.exception* ConstructException(std.exception* p0, std.exception* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.exception* ConstructException(std.exception* p0, sbyte** p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.exception* ConstructException(std.exception* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void DestroyException(std.exception* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe sbyte* GetExceptionMessage(std.exception* p0);
@@ -257,37 +232,30 @@ using std;
         /// Resets whichever matrix glMatrixMode last selected. Calling it before choosing the mode
         /// resets the wrong matrix.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glLoadIdentity();
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern double Sine(double p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glColor3f(float p0, float p1, float p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern int __CxxQueryExceptionSize();
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int __CxxDetectRethrow(void* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern double AbsoluteValue(double p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glEnable(uint p0);
@@ -297,12 +265,10 @@ using std;
         /// multiplies into the current matrix, so load the identity first or successive calls
         /// compound.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void gluOrtho2D(double p0, double p1, double p2, double p3);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glLineWidth(float p0);
@@ -312,17 +278,14 @@ using std;
         /// choice persists, so code that switches to the projection matrix must switch back to
         /// model-view before drawing.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glMatrixMode(uint p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
@@ -330,12 +293,10 @@ using std;
         /// <summary>
         /// Calls the invalid-parameter handler, whose default behaviour ends the process.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void _invalid_parameter_noinfo();
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glColor3d(double p0, double p1, double p2);
@@ -345,12 +306,10 @@ using std;
         /// normal are allowed. State calls such as glEnable or matrix changes there raise an error
         /// and are ignored.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glBegin(uint p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glDisable(uint p0);
@@ -359,42 +318,34 @@ using std;
         /// Each bit of the 16-bit pattern p1 is repeated p0 times, and only while line stippling is
         /// enabled. Example: pattern 0x00FF with factor 2 draws 16 pixels, then skips 16.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glLineStipple(int p0, ushort p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glVertex2d(double p0, double p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glEnd();
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern double Cosine(double p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern double SquareRoot(double p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern double atan2(double p0, double p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint GetTextLength(sbyte* p0);
@@ -404,13 +355,11 @@ using std;
         /// the return as a four-byte Win32 BOOL, and stray upper bytes could then read as true. The
         /// other U1 returns in this class follow the same rule.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
         public static extern unsafe bool IsLessThan(int* p0, int* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern int QueryNativeStatus();
@@ -418,65 +367,53 @@ using std;
         /// <summary>
         /// ThisCall on the stream object, so p0 must point at a live stream.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
         public static extern unsafe bool IsStreamReady(std.ios_base* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
         public static extern unsafe bool IsStreamFailing(std.ios_base* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
         public static extern unsafe bool IsStreamAtEnd(std.ios_base* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int GetStreamState(std.ios_base* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int StreamFlags(std.ios_base* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int StreamFlags(std.ios_base* p0, int p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void DestroyInputFile(std.ct* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void DestroyOutputFile(std.cg* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.MemoryBlock* ConstructMemoryBlock(std.MemoryBlock* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.MemoryBlock* ConstructMemoryBlock(std.MemoryBlock* p0, uint p1, sbyte p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.MemoryBlock* AppendToBlock(std.MemoryBlock* p0, sbyte* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.MemoryBlock* AssignToBlock(std.MemoryBlock* p0, sbyte p1);
@@ -484,87 +421,70 @@ using std;
         /// <summary>
         /// p2 is sent as a one-byte bool to match the native parameter.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void SetStreamState(std.bz* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void ClearStreamState(std.bz* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.bp* GetStreamBuffer(std.bz* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ap* WriteNumber(std.ap* p0, double p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ap* WriteLineEnd(std.ap* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.bj* ReadNumber(std.bj* p0, double* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ct* OpenInputFile(std.ct* p0, sbyte* p1, int p2, int p3, int p4);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void CloseInputFile(std.ct* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.cg* ConstructOutputFile(std.cg* p0, int p1, int p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void GetOutputText(std.cg* p0, std.MemoryBlock* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int PutBufferChar(std.bp* p0, sbyte p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void LockBuffer(std.bp* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe sbyte GetFillChar(std.bz* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void UnlockBuffer(std.bp* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ap* GetTiedStream(std.bz* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void FlushOutput(std.ap* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int PutBufferText(std.bp* p0, sbyte* p1, int p2);
@@ -573,7 +493,6 @@ using std;
         /// p1 is the destination capacity including the terminator. Too small a destination empties
         /// it and calls the invalid-parameter handler.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int strcpy_s(sbyte* p0, uint p1, sbyte* p2);
@@ -582,159 +501,128 @@ using std;
         /// p3 is a va_list. Returns the characters written, not counting the terminator, or -1 on
         /// error.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int vsprintf_s(sbyte* p0, uint p1, sbyte* p2, sbyte* p3);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern double Power(double p0, double p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
         public static extern bool IsExceptionPending();
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.MemoryBlock* ConcatBlocks(std.MemoryBlock* p0, std.MemoryBlock* p1, sbyte* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.MemoryBlock* ConcatBlocks(std.MemoryBlock* p0, sbyte* p1, std.MemoryBlock* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.MemoryBlock* ConcatBlocks(std.MemoryBlock* p0, std.MemoryBlock* p1, std.MemoryBlock* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.hb* ApplyManipulator(std.hb* p0, int p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ap* WriteBlock(std.ap* p0, std.MemoryBlock* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern double Exponential(double p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void DestroyStringStream(std.ci* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.MemoryBlock* AppendToBlock(std.MemoryBlock* p0, std.MemoryBlock* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe sbyte* GetBlockCharAt(std.MemoryBlock* p0, uint p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint GetBlockLength(std.MemoryBlock* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.MemoryBlock* GetSubBlock(std.MemoryBlock* p0, std.MemoryBlock* p1, uint p2, uint p3);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ap* WriteNumber(std.ap* p0, int p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ci* ConstructStringStream(std.ci* p0, int p1, int p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.MemoryBlock* GetStreamText(std.ci* p0, std.MemoryBlock* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern double NaturalLogarithm(double p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
         public static extern unsafe bool BlocksEqual(std.MemoryBlock* p0, sbyte* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* ConstructVector(std.ds* p0, double* p1, double* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* MultiplyAssign(std.ds* p0, std.ds* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* DivideAssign(std.ds* p0, std.ds* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* AssignVector(std.ds* p0, std.ds* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void DestroyVector(std.ds* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int CopyMemory(void* p0, uint p1, void* p2, uint p3);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* MultiplyVectors(std.ds* p0, double* p1, std.ds* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.bj* ReadNumber(std.bj* p0, int* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.cg* ConstructOutputFile(std.cg* p0, std.MemoryBlock* p1, int p2, int p3);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern double ArcCosine(double p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint GetBlockSize(std.MemoryBlock* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -744,17 +632,14 @@ using std;
         /// p1 is the destination's total capacity, not the space left. Example: a 16-byte buffer
         /// holding "abc" takes at most 12 more characters.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int strcat_s(sbyte* p0, uint p1, sbyte* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int ParseInt(sbyte* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -764,7 +649,6 @@ using std;
         /// Overlapping source and destination are allowed. Returns nonzero when the count p3
         /// exceeds the capacity p1.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int memmove_s(void* p0, uint p1, void* p2, uint p3);
@@ -772,7 +656,6 @@ using std;
         /// <summary>
         /// Returns 0 on success. The stream pointer is invalid afterwards even if the close failed.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int fclose(_iobuf* p0);
@@ -782,7 +665,6 @@ using std;
         /// terminator. Returns null at end of file or on error. Example: with p1 = 256, a
         /// 300-character line arrives in two pieces, and only the second ends with a newline.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe sbyte* fgets(sbyte* p0, int p1, _iobuf* p2);
@@ -791,88 +673,71 @@ using std;
         /// Returns 0 on success or an errno value otherwise; on failure the stream pointer written
         /// to p0 is null.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int fopen_s(_iobuf** p0, sbyte* p1, sbyte* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern double Logarithm10(double p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* AddAssign(std.ds* p0, std.ds* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* SubtractAssign(std.ds* p0, std.ds* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern double Tangent(double p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* AddVectors(std.ds* p0, std.ds* p1, std.ds* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* NegateVector(std.ds* p0, std.ds* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void* StreamIsValid(std.ios_base* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void DestroyFileStream(std.cr* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.cr* OpenFileStream(std.cr* p0, sbyte* p1, int p2, int p3, int p4);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
         public static extern unsafe bool IsFileStreamOpen(std.cr* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void CloseFileStream(std.cr* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe sbyte* FindChar(sbyte* p0, int p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.bj* ReadBlock(std.bj* p0, std.MemoryBlock* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* SubtractVectors(std.ds* p0, std.ds* p1, std.ds* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* DivideVectors(std.ds* p0, std.ds* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* MultiplyVectors(std.ds* p0, std.ds* p1, std.ds* p2);
@@ -881,7 +746,6 @@ using std;
         /// Release the context first, with wglMakeCurrent(null, null) on the thread where it is
         /// current. Deleting a context that is current on another thread fails.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int wglDeleteContext(HGLRC__* p0);
@@ -889,17 +753,14 @@ using std;
         /// <summary>
         /// Only succeeds on the thread that created the window.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int DestroyWindow(HWND__* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glCallList(uint p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glFlush();
@@ -907,7 +768,6 @@ using std;
         /// <summary>
         /// Reports metrics for the font currently selected into p0, so select the font first.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int GetTextMetricsW(HDC__* p0, tagTEXTMETRICW* p1);
@@ -916,7 +776,6 @@ using std;
         /// Width and height are in pixels of the drawable. The viewport does not follow the
         /// window's size, so call again after each resize.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glViewport(int p0, int p1, int p2, int p3);
@@ -925,7 +784,6 @@ using std;
         /// Each push needs a matching glPopAttrib on the same context. The attribute stack is
         /// shallow, and overflowing it is an error that leaves the state unsaved.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glPushAttrib(uint p0);
@@ -934,7 +792,6 @@ using std;
         /// Returns the object that was selected before. Select it back in before releasing the DC,
         /// since an object still selected into a DC cannot be deleted.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void* SelectObject(HDC__* p0, void* p1);
@@ -942,7 +799,6 @@ using std;
         /// <summary>
         /// Pair every call with ReleaseDC for the same window.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe HDC__* GetDC(HWND__* p0);
@@ -953,7 +809,6 @@ using std;
         /// base to base + 95 for characters 32 to 127. Character c then draws with glCallList(base
         /// + c - 32).
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int wglUseFontBitmapsW(HDC__* p0, uint p1, uint p2, uint p3);
@@ -962,17 +817,14 @@ using std;
         /// GL calls act on the context current on the calling thread, and a thread has only one
         /// current context. A null context releases the current one.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int wglMakeCurrent(HDC__* p0, HGLRC__* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glPopAttrib();
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int ReleaseDC(HWND__* p0, HDC__* p1);
@@ -982,7 +834,6 @@ using std;
         /// distance, must be above zero. Depth precision falls as far over near grows: near 0.1
         /// with far 1000 is a ratio of 10000.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void gluPerspective(double p0, double p1, double p2, double p3);
@@ -991,7 +842,6 @@ using std;
         /// Returns a 1-based format index, or 0 when nothing suitable exists. The result is the
         /// closest match, not an exact one.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int ChoosePixelFormat(HDC__* p0, tagPIXELFORMATDESCRIPTOR* p1);
@@ -999,12 +849,10 @@ using std;
         /// <summary>
         /// A window's pixel format can be set only once. Using another format needs a new window.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int SetPixelFormat(HDC__* p0, int p1, tagPIXELFORMATDESCRIPTOR* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void* GetStockObject(int p0);
@@ -1013,7 +861,6 @@ using std;
         /// Only has an effect with a double-buffered pixel format. Call it after the frame's
         /// drawing is complete.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int SwapBuffers(HDC__* p0);
@@ -1023,7 +870,6 @@ using std;
         /// outside the viewport, the raster position becomes invalid and the bitmap text that
         /// follows draws nothing at all, not even its visible part.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glRasterPos2i(int p0, int p1);
@@ -1032,17 +878,14 @@ using std;
         /// Uses the pixel format already set on p0, so SetPixelFormat must come first. Returns null
         /// on failure.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe HGLRC__* wglCreateContext(HDC__* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* DivideVectors(std.ds* p0, std.ds* p1, std.ds* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int SeekInFile(_iobuf* p0, int p1, int p2);
@@ -1050,7 +893,6 @@ using std;
         /// <summary>
         /// Returns 0 on success and -1 otherwise; it fails for a read-only file.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int _unlink(sbyte* p0);
@@ -1059,7 +901,6 @@ using std;
         /// The result is a 32-bit long on Windows, so positions past 2 GB do not fit. Returns -1 on
         /// error.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int ftell(_iobuf* p0);
@@ -1068,12 +909,10 @@ using std;
         /// Returns the number of whole items written, not bytes. Example: size 2 and count 100
         /// return 100 when all 200 bytes went out; anything less means an error.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int _fileno(_iobuf* p0);
@@ -1081,7 +920,6 @@ using std;
         /// <summary>
         /// Counts whole items like fwrite. A short count means end of file or an error.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint fread(void* p0, uint p1, uint p2, _iobuf* p3);
@@ -1090,7 +928,6 @@ using std;
         /// Returns null on failure. Without "b" in the mode, the stream is opened in text mode,
         /// which translates line ends and changes byte counts.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe _iobuf* fopen(sbyte* p0, sbyte* p1);
@@ -1099,12 +936,10 @@ using std;
         /// Returns an int so that end of file, -1, stays distinct from byte 255. Test for it before
         /// narrowing to a byte.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int fgetc(_iobuf* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int fflush(_iobuf* p0);
@@ -1113,42 +948,34 @@ using std;
         /// Returns -1 on error and is 32-bit, so files of 2 GB or more do not fit. Bytes still
         /// sitting in a stream buffer are not counted, so flush first.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern int _filelength(int p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe double DrawNormalSample(std.cn* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe double GetDistributionSpread(std.cn* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.MemoryBlock* AppendToBlock(std.MemoryBlock* p0, sbyte p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.MemoryBlock* AssignToBlock(std.MemoryBlock* p0, std.MemoryBlock* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint FindInBlock(std.MemoryBlock* p0, sbyte p1, uint p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void SwapBlocks(std.MemoryBlock* p0, std.MemoryBlock* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe double ParseDouble(sbyte* p0);
@@ -1156,17 +983,14 @@ using std;
         /// <summary>
         /// Seeds the C runtime generator; the same seed repeats the same sequence.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void srand(uint p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern int NextRandom();
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -1175,7 +999,6 @@ using std;
         /// <summary>
         /// Call once per handle, and never with the failure value from CreateFile.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int CloseHandle(void* p0);
@@ -1184,7 +1007,6 @@ using std;
         /// With p4 null, p3 must point to a count. At end of file the call succeeds with 0 bytes
         /// read, so loop on the count, not on the return value.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int ReadFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
@@ -1192,7 +1014,6 @@ using std;
         /// <summary>
         /// p1 is counted in wide characters, not bytes.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int vswprintf_s(char* p0, uint p1, char* p2, sbyte* p3);
@@ -1200,7 +1021,6 @@ using std;
         /// <summary>
         /// Compare p3 with p2; a shorter count means not all bytes were written.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int WriteFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
@@ -1209,7 +1029,6 @@ using std;
         /// Modal: blocks the calling thread until dismissed. Returns the pressed button's id, or 0
         /// on failure.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int MessageBoxW(HWND__* p0, char* p1, char* p2, uint p3);
@@ -1220,7 +1039,6 @@ using std;
         /// the failure mark, so when p1 is given, check the last error before treating it as
         /// failure.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint GetFileSize(void* p0, uint* p1);
@@ -1229,7 +1047,6 @@ using std;
         /// On failure returns INVALID_HANDLE_VALUE, -1 as a pointer, not null, so test against
         /// that. The path is read in the system ANSI code page.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void* CreateFileA(sbyte* p0, uint p1, uint p2, _SECURITY_ATTRIBUTES* p3, uint p4, uint p5, void* p6);
@@ -1238,7 +1055,6 @@ using std;
         /// Fails while buffers are still queued. Call waveOutReset and unprepare every header
         /// first. Every wave call returns 0 on success.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint waveOutClose(HWAVEOUT__* p0);
@@ -1246,7 +1062,6 @@ using std;
         /// <summary>
         /// Same order as for output: reset, unprepare every header, then close.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint waveInClose(HWAVEIN__* p0);
@@ -1257,7 +1072,6 @@ using std;
         /// untouched, until the device marks the header done. That means native memory or pinned
         /// buffers kept alive until then.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint waveOutWrite(HWAVEOUT__* p0, wavehdr_tag* p1, uint p2);
@@ -1266,7 +1080,6 @@ using std;
         /// Stops playback at once and returns every queued buffer marked done. This is what makes
         /// unprepare and close possible.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint waveOutReset(HWAVEOUT__* p0);
@@ -1275,7 +1088,6 @@ using std;
         /// Prepare a header before passing it to waveInAddBuffer. From then on the buffer belongs
         /// to the device until it comes back marked done.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint waveInPrepareHeader(HWAVEIN__* p0, wavehdr_tag* p1, uint p2);
@@ -1284,7 +1096,6 @@ using std;
         /// p0 receives the device handle, which is not valid after a failed call. p3 to p5 are the
         /// callback, its instance data and the flags.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint waveInOpen(HWAVEIN__** p0, uint p1, tWAVEFORMATEX* p2, uint p3, uint p4, uint p5);
@@ -1293,7 +1104,6 @@ using std;
         /// Keep buffers queued ahead of the device. Once every queued buffer is full, incoming
         /// samples are dropped until another is added.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint waveInAddBuffer(HWAVEIN__* p0, wavehdr_tag* p1, uint p2);
@@ -1302,7 +1112,6 @@ using std;
         /// Stops recording and returns every queued buffer marked done, with the filled byte count
         /// in each header. Required before unpreparing and closing.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint waveInReset(HWAVEIN__* p0);
@@ -1310,22 +1119,18 @@ using std;
         /// <summary>
         /// Fails while the header is still queued; wait for it to be marked done, or reset, first.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint waveOutUnprepareHeader(HWAVEOUT__* p0, wavehdr_tag* p1, uint p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint waveInUnprepareHeader(HWAVEIN__* p0, wavehdr_tag* p1, uint p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint waveOutOpen(HWAVEOUT__** p0, uint p1, tWAVEFORMATEX* p2, uint p3, uint p4, uint p5);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint waveOutPrepareHeader(HWAVEOUT__* p0, wavehdr_tag* p1, uint p2);
@@ -1333,12 +1138,10 @@ using std;
         /// <summary>
         /// Starts filling the queued buffers; input arriving when none are queued is lost.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe uint waveInStart(HWAVEIN__* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern int AbsoluteIntValue(int p0);
@@ -1346,7 +1149,6 @@ using std;
         /// <summary>
         /// p1 is counted in wide characters, not bytes.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int wcscpy_s(char* p0, uint p1, char* p2);
@@ -1355,7 +1157,6 @@ using std;
         /// p0 receives the count converted, including the terminator, and p2 is p1's capacity in
         /// wide characters. The conversion uses the current locale's code page.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int mbstowcs_s(uint* p0, char* p1, uint p2, sbyte* p3, uint p4);
@@ -1364,7 +1165,6 @@ using std;
         /// p2 is in bytes. One wide character may need several bytes, so size the buffer above the
         /// source length.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int wcstombs_s(uint* p0, sbyte* p1, uint p2, char* p3, uint p4);
@@ -1374,92 +1174,74 @@ using std;
         /// intervals by unsigned subtraction, which survives the wrap. Example: start 4294967000
         /// and now 200 give now - start = 496.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern uint GetTickCount();
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* MultiplyAssign(std.ds* p0, double* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* DivideAssign(std.ds* p0, double* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* SubtractVectors(std.ds* p0, double* p1, std.ds* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* SquareRootVector(std.ds* p0, std.ds* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* AddVectors(std.ds* p0, double* p1, std.ds* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* AddVectors(std.ds* p0, std.ds* p1, double* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* ExponentVector(std.ds* p0, std.ds* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* MultiplyVectors(std.ds* p0, std.ds* p1, double* p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ds* AbsoluteVector(std.ds* p0, std.ds* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void DestroySegmentList(std.ch* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.bv* LookupSegment(std.bv* p0, char* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void DestroySegmentMap(std.bv* p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void ResizeRegionList(std.ca* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.bk* ConstructRamp(std.bk* p0, double* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe std.ch* ConstructSegmentList(std.ch* p0, int p1, int p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void FillSegmentList(std.ch* p0, std.bv* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void GlSetLightParameters(uint p0, uint p1, float* p2);
@@ -1467,22 +1249,18 @@ using std;
         /// <summary>
         /// p4 and p5 are the distances to the near and far planes and must both be positive.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glFrustum(double p0, double p1, double p2, double p3, double p4, double p5);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glTranslatef(float p0, float p1, float p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glFogf(uint p0, float p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glLightModeli(uint p0, int p1);
@@ -1490,7 +1268,6 @@ using std;
         /// <summary>
         /// Only applies while blending is enabled.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glBlendFunc(uint p0, uint p1);
@@ -1498,12 +1275,10 @@ using std;
         /// <summary>
         /// Same failure value as CreateFileA; the path is UTF-16.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void* CreateFileW(char* p0, uint p1, uint p2, _SECURITY_ATTRIBUTES* p3, uint p4, uint p5, void* p6);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void GlSetFogParameters(uint p0, float* p1);
@@ -1512,7 +1287,6 @@ using std;
         /// p0 is in degrees, and the rotation is about the axis (p1, p2, p3). It changes the
         /// current matrix, so it affects only vertices issued after it.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glRotated(double p0, double p1, double p2, double p3);
@@ -1522,22 +1296,18 @@ using std;
         /// writes off while drawing translucent surfaces after the opaque ones, so they do not hide
         /// what lies behind them.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glDepthMask(byte p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glTranslated(double p0, double p1, double p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glNormal3d(double p0, double p1, double p2);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glVertex3d(double p0, double p1, double p2);
@@ -1549,12 +1319,10 @@ using std;
         /// converting it with height minus y. Returns 1 on success and 0 when the point cannot be
         /// projected.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe int gluProject(double p0, double p1, double p2, double* p3, double* p4, int* p5, double* p6, double* p7, double* p8);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glPointSize(float p0);
@@ -1563,7 +1331,6 @@ using std;
         /// Multiplies into the current matrix; load the identity first unless compounding is
         /// wanted.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glOrtho(double p0, double p1, double p2, double p3, double p4, double p5);
@@ -1572,12 +1339,10 @@ using std;
         /// Writes as many values as the query yields into p1, 16 for a matrix. A smaller buffer is
         /// overrun.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void glGetDoublev(uint p0, double* p1);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glClearColor(float p0, float p1, float p2, float p3);
@@ -1585,12 +1350,10 @@ using std;
         /// <summary>
         /// Takes a bit mask; clear colour and depth together by combining their bits in one call.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glClear(uint p0);
 
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern void glDepthFunc(uint p0);
@@ -1598,7 +1361,6 @@ using std;
         /// <summary>
         /// p2 points to four floats for colour parameters and to one float for shininess.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void glMaterialfv(uint p0, uint p1, float* p2);
@@ -1607,7 +1369,6 @@ using std;
         /// Same buffer rule as glGetDoublev. Querying the viewport writes four values: x, y, width,
         /// height.
         /// </summary>
-        [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         public static extern unsafe void glGetIntegerv(uint p0, int* p1);

@@ -169,6 +169,16 @@ public partial class PhoneDialog : Form
             this.Text = "Phone list: No file loaded";
         else
             this.Text = "Phone list: " + fileName;
+        btnSave.Enabled = fileName != "";
+    }
+
+    /// <summary> Returns the slot of the phone selected in the list box, or -1 if none is. </summary>
+    private unsafe int getSelectedPhoneme()
+    {
+        if (lstPhonemes.SelectedIndex == -1) return -1;
+        sbyte* name = stackalloc sbyte[16];
+        Module1.StringToNativeANSI((string)lstPhonemes.SelectedItem, name, 16);
+        return Module1.FindPhoneIndex(list, name);
     }
 
     /// <summary>
@@ -289,7 +299,7 @@ public partial class PhoneDialog : Form
         if (MessageBox.Show(message, "Question", MessageBoxButtons.YesNo) == DialogResult.Yes)
         {
             int t = Environment.TickCount;
-            Module1.calculateConDeg(list, tract);
+            Module1.ComputeTransitionTable(list, tract);
             // Integer division truncates, so 61500 ms is shown as 61 s. TickCount wraps after
             // about 24.9 days of uptime.
             t = (Environment.TickCount - t) / 1000; // is now in seconds
@@ -359,6 +369,42 @@ public partial class PhoneDialog : Form
         // The list is refilled so that it uses the new sort order.
         lstPhonemes.Sorted = chkSort.Checked;
         fillPhoneList();
+    }
+
+    /// <summary>
+    /// Adds the current vocal tract shape, with full dominance, as a new phone in a free slot; its
+    /// name is asked for first.
+    /// </summary>
+    private unsafe void btnAdd_Click(object sender, EventArgs e)
+    {
+        int selection = Module1.FindFreePhoneSlot(list);
+        if (selection == -1)
+        {
+            MessageBox.Show("The phone list is full!", "Attention!");
+            return;
+        }
+
+        inputLineDialog.Text = "Enter a name";
+        inputLineDialog.setLabel("Please enter a name for the new phone!");
+        inputLineDialog.setInput("");
+        if (inputLineDialog.ShowDialog() == DialogResult.OK)
+        {
+            if (inputLineDialog.getInput() != "")
+            {
+                int p = selection * PHONE_SIZE;
+                ((byte*)list)[p] = 1;
+                Module1.StringToNativeANSI(inputLineDialog.getInput(), (sbyte*)list + (long)p + 2, 16);
+                for (int i = 0, j = p + 24; i < NUMBER_OF_PARAMETERS; i++, j += sizeof(double))
+                {
+                    ((double*)list)[j / sizeof(double)] = *(double*)((byte*)tract + PARAM_OFFSET + i * PARAM_SIZE);
+                    ((double*)list)[j / sizeof(double) + NUMBER_OF_PARAMETERS] = 100;
+                }
+                fillPhoneList();
+                selectPhoneme(selection);
+            }
+            else
+                MessageBox.Show("The new name must not be empty!", "Attention!");
+        }
     }
 
     private unsafe void btnReplace_Click(object sender, EventArgs e)
@@ -557,6 +603,11 @@ public partial class PhoneDialog : Form
 
         n = ((double*)list)[53 * selection + par + 3];
         input.Text = String.Format(MainWin.numberFormat, "{0:0.00}", n);
+    }
+
+    private void lstPhonemes_KeyDown(object sender, KeyEventArgs e)
+    {
+        if (e.KeyCode == Keys.Delete) btnDelete_Click(sender, e);
     }
 
     private void lstPhonemes_SelectedIndexChanged(object sender, System.EventArgs e)

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 /// writes their memory at fixed byte offsets. Any layout change has to be made in those offset
 /// expressions.
 /// </summary>
-internal struct std
+namespace std
 {
   /// <summary>
   /// Two 32-bit slots: the owning container pointer at offset 0, and the current element pointer at
@@ -13,12 +13,6 @@ internal struct std
   /// </summary>
   [StructLayout(layoutKind: LayoutKind.Sequential, CharSet = CharSet.Ansi)]
   internal struct VectorIterator
-  {
-
-  }
-
-  [StructLayout(layoutKind: LayoutKind.Sequential, CharSet = CharSet.Ansi)]
-  internal struct MemoryBlock
   {
 
   }
@@ -129,4 +123,43 @@ internal struct std
   {
 
   }
+}
+
+namespace std
+{
+  // Pointer targets of the 32-bit container code (Module1.3, Module1.4); like the structs above
+  // they have no fields and are read at fixed byte offsets.
+  internal struct ap { }
+  internal struct bj { }
+  internal struct bk { }
+  internal struct bp { }
+  internal struct bv { }
+  internal struct bz { }
+  internal struct ca { }
+  internal struct cg { }
+  internal struct ch { }
+  internal struct ci { }
+  internal struct cn { }
+  internal struct cr { }
+  internal struct ct { }
+  internal struct ds { }
+  internal struct exception { }
+  internal struct fk { }
+  internal struct hb { }
+  internal struct ios_base { }
+  internal struct lb { }
+  internal struct lf { }
+  internal struct NoteVector { }
+  internal struct PhoneDescVector { }
+  internal struct TrackEntryVector { }
+  internal struct NoteIterator { }
+  internal struct PhoneDescIterator { }
+  internal struct TrackEntryIterator { }
+  internal struct NoteConstIterator { }
+  internal struct PhoneDescConstIterator { }
+  internal struct NoteAllocatorWrapper { }
+  internal struct PhoneDescAllocatorWrapper { }
+  internal struct TrackEntryAllocatorWrapper { }
+  internal struct _Scalar_ptr_iterator_tag { }
+  internal struct _Different_checked_iterator_base_type_tag { }
 }

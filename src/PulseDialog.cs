@@ -1,0 +1,4 @@
+public unsafe partial class PulseDialog
+{
+    private void paintPulse() { throw new System.NotImplementedException(); }
+}

@@ -1,0 +1,4 @@
+public partial class VocalTractDialog
+{
+    public static void paintGlottis() { throw new System.NotImplementedException(); }
+}

@@ -1,0 +1,7 @@
+namespace VocalTractLab
+{
+    public partial class GlottisDialog
+    {
+        public static void paintGlottis() { throw new System.NotImplementedException(); }
+    }
+}
