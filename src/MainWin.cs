@@ -73,6 +73,7 @@ public class MainWin : Form
         if (instance != null)
         {
             SignalView.signalMainFrameB.Invalidate(true);
+            VocalTractMainFrame.getInstance().setControls();
             VocalTractView.vocalTractVis.display(true);
             SpectrumFrame.paintSpectrum();
         }

@@ -1,0 +1,97 @@
+using System.Windows.Forms;
+using Xunit;
+
+/// <summary> The anatomy dialog and the plain anatomy model. </summary>
+public unsafe class AnatomyTests
+{
+    private static double* anatomy => (double*)AdaptationView.anatomyParams;
+
+    private static double tractLength() => 40 * *(double*)((byte*)VocalTractView.vocalTract + VocalTract.SECTION_OFFSET + 8);
+
+    private static double area(int section) => *(double*)((byte*)VocalTractView.vocalTract + VocalTract.SECTION_OFFSET + section * 32);
+
+    public AnatomyTests()
+    {
+        TestUtil.startProgram();
+    }
+
+    [Fact]
+    public void AgeSexParametersAndPhoneAdaptTheTractAndResetRestores()
+    {
+        AnatomyDialog.display(null);
+        Form dialog = TestUtil.Static<Form>(typeof(AnatomyDialog), "instance");
+        ComboBox phones = TestUtil.Get<ComboBox>(dialog, "lstPhonemes");
+        Assert.Equal("a:", phones.SelectedItem);
+        Assert.Equal(9, phones.Items.Count);
+        double adultLength = tractLength();
+        double aArea = area(26);
+
+        TestUtil.Get<HScrollBar>(dialog, "scrAge").Value = 60;
+        Assert.True(tractLength() < adultLength);
+        Assert.Equal("5 year(s) and 0 month", TestUtil.Get<Label>(dialog, "labAge").Text);
+
+        TestUtil.Get<RadioButton>(dialog, "radFemale").Checked = true;
+        Assert.False(AdaptationView.isMale);
+
+        HScrollBar[] bars = TestUtil.Get<HScrollBar[]>(dialog, "scrParamValue");
+        bars[1].Value = 900;
+        Assert.Equal(9.0, anatomy[1]);
+        Assert.Equal("9.00 cm", TestUtil.Get<Label[]>(dialog, "labParamValue")[1].Text);
+
+        phones.SelectedItem = "i:";
+        TestUtil.Call(dialog, "lstPhonemes_SelectionChangeCommitted", phones, null);
+        Assert.Equal(4.9, VocalTractView.vocalTract->phonation.param[7].value);
+
+        TestUtil.Call(dialog, "btnReset_Click", null, null);
+        Assert.True(AdaptationView.isMale);
+        Assert.Equal(224, AdaptationView.age_month);
+        Assert.Equal(adultLength, tractLength(), 9);
+        Assert.Equal(aArea, area(26), 9);
+    }
+
+    [Fact]
+    public void TemplateScalesLengthsByAgeAndSexButNotTheAngle()
+    {
+        AnatomyParams* p = (AnatomyParams*)NativeCode.Allocate(AnatomyParams.SIZE);
+        double* v = (double*)p;
+        NativeCode.AnatomyParamsTemplate(p, 216, true);
+        double man = v[7], angle = v[12];
+        NativeCode.AnatomyParamsTemplate(p, 216, false);
+        Assert.Equal(0.87 * man, v[7], 9);
+        Assert.Equal(angle, v[12]);
+        NativeCode.AnatomyParamsTemplate(p, 0, true);
+        Assert.Equal(0.55 * man, v[7], 9);
+        Assert.Equal(angle, v[12]);
+        NativeCode.Free(p);
+    }
+
+    [Fact]
+    public void ValuesAreClampedToTheirRanges()
+    {
+        AnatomyParams* p = (AnatomyParams*)NativeCode.Allocate(AnatomyParams.SIZE);
+        double* v = (double*)p;
+        v[0] = -5.0;
+        v[12] = 500.0;
+        v[6] = 3.0;
+        NativeCode.AnatomyParamsInt(p);
+        Assert.Equal(NativeCode.anatomyMin[0], v[0]);
+        Assert.Equal(NativeCode.anatomyMax[12], v[12]);
+        Assert.Equal(3.0, v[6]);
+        NativeCode.Free(p);
+    }
+
+    [Fact]
+    public void SynthesisStoresTheAnatomyInTheTractAndRecomputesItsLength()
+    {
+        double* saved = stackalloc double[14];
+        for (int i = 0; i < 14; i++) saved[i] = anatomy[i];
+        anatomy[1] += 1.0;
+        anatomy[4] += 1.0;
+        double before = tractLength();
+        NativeCode.AnatomyParamsSynthesis(AdaptationView.anatomyParams, VocalTractView.vocalTract);
+        Assert.Equal(before + 2.0, tractLength(), 9);
+        Assert.Equal(anatomy[1], *(double*)((byte*)VocalTractView.vocalTract + VocalTract.ANATOMY_OFFSET + 8));
+        for (int i = 0; i < 14; i++) anatomy[i] = saved[i];
+        NativeCode.AnatomyParamsSynthesis(AdaptationView.anatomyParams, VocalTractView.vocalTract);
+    }
+}
