@@ -14,7 +14,7 @@ public class PaintArea : Control
     public PaintArea()
     {
         SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint |
-            ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+            ControlStyles.ResizeRedraw, true);
         BackColor = Color.White;
     }
 
