@@ -1,0 +1,136 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using VocalTractLab;
+using Xunit;
+
+public unsafe class GlottisTests
+{
+    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+    static object get(Type t, object o, string name) => t.GetField(name, Any).GetValue(o);
+    static object instance(Type t) => get(t, null, "instance");
+    static string pixels(PaintArea pic)
+    {
+        Bitmap b = pic.getBuffer();
+        var s = new System.Text.StringBuilder();
+        for (int x = 0; x < b.Width; x += 3) for (int y = 0; y < b.Height; y += 3) s.Append(b.GetPixel(x, y).ToArgb());
+        return s.ToString();
+    }
+
+    [Fact]
+    public void GlottisDialogBarsAndTimeStepMoveTheModel()
+    {
+        MainWin.createModels();
+        GlottisDialog.display(new Form());
+        object dlg = instance(typeof(GlottisDialog));
+        Type t = typeof(GlottisDialog);
+        Glottis* g = &TDS_View.tdsModel->theGlottis;
+        var pic = (PaintArea)get(t, dlg, "picGlottis");
+        string before = pixels(pic), text = ((TextBox)get(t, dlg, "txtGlottisData")).Text;
+
+        ((TrackBar[])get(t, dlg, "trackParams"))[3].Value = 600;   // bottom displacement
+        Assert.Equal(0.0007, g->parameters[3].restValue, 6);
+        Assert.Equal("0.70 mm", ((Label[])get(t, dlg, "labParams"))[3].Text);
+        Assert.NotEqual(text, ((TextBox)get(t, dlg, "txtGlottisData")).Text);
+        Assert.NotEqual(before, pixels(pic));
+
+        double time = g->time, top = g->MIn[1];
+        before = pixels(pic);
+        t.GetMethod("btnTimeStep_Click", Any).Invoke(dlg, new object[] { null, EventArgs.Empty });
+        Assert.Equal(time + 0.0032, g->time, 9);
+        Assert.NotEqual(top, g->MIn[1]);
+        Assert.NotEqual(before, pixels(pic));
+        ((Form)dlg).Dispose();
+        g->init();
+        GlottisDialog.glottis->init();
+    }
+
+    [Fact]
+    public void PulseDialogBarsAndClickReshapeThePulseAndSpectrum()
+    {
+        MainWin.createModels();
+        SpectrumFrame page = SpectrumFrame.getInstance();
+        page.Size = new Size(600, 300);
+        PulseDialog.display(new Form());
+        object dlg = instance(typeof(PulseDialog));
+        var pic = (PaintArea)get(typeof(PulseDialog), dlg, "picPulse");
+        var spectrum = (PaintArea)page.Controls[0];
+        string pulse = pixels(pic), spec = pixels(spectrum);
+
+        ((HScrollBar)get(typeof(PulseDialog), dlg, "scrOpenQuotient")).Value = 40;
+        Assert.Equal(0.4, TDS_View.pulseParams->OQ);
+        Assert.NotEqual(pulse, pixels(pic));
+        Assert.NotEqual(spec, pixels(spectrum));
+
+        pulse = pixels(pic);
+        ((PulseDialog)dlg).picPulse_Click(null, EventArgs.Empty);
+        Assert.True(TDS_View.showPulseDerivative);
+        Assert.NotEqual(pulse, pixels(pic));
+        TDS_View.showPulseDerivative = false;
+        TDS_View.pulseParams->OQ = 0.6;
+        ((Form)dlg).Dispose();
+    }
+
+    [Fact]
+    public void VocalTractDialogDrawsTheGlottis()
+    {
+        MainWin.createModels();
+        VocalTractMainFrame.getInstance();
+        VocalTractDialog.display(new Form());
+        object dlg = instance(typeof(VocalTractDialog));
+        Bitmap b = ((PaintArea)get(typeof(VocalTractDialog), dlg, "picGlottis")).getBuffer();
+        Assert.Equal(Color.DimGray.ToArgb(), b.GetPixel(b.Width - 20, (b.Height - 16) / 2).ToArgb());   // chink
+        Assert.Equal(Color.LightPink.ToArgb(), b.GetPixel(b.Width / 2, 2).ToArgb());                   // fold
+        ((Form)dlg).Dispose();
+    }
+
+    [Theory]
+    [InlineData(0.6, 3.0, 0.05)]
+    [InlineData(0.3, 2.0, 0.0)]
+    [InlineData(0.8, 5.0, 0.15)]
+    public void LFPulseFollowsOQSQAndTL(double oq, double sq, double tl)
+    {
+        LFPulseParams p = new LFPulseParams { OQ = oq, SQ = sq, TL = tl, F0 = 120 };
+        double[] flow = PulseDialog.getLFPulse(&p, 1000, false), d = PulseDialog.getLFPulse(&p, 1000, true);
+        Assert.InRange(Array.IndexOf(flow, Max(flow)), 1000 * oq * sq / (1 + sq) - 1, 1000 * oq * sq / (1 + sq) + 1);
+        Assert.Equal(1.0, Max(flow), 3);
+        Assert.InRange(Array.IndexOf(d, -Max(Array.ConvertAll(d, v => -v))), 1000 * oq - 5, 1000 * oq + 1);
+        Assert.Equal(0.0, flow[999], 3);
+        Assert.True(Array.TrueForAll(flow, v => v > -1e-3));
+        // A longer return phase (larger TL) closes more slowly after te.
+        p.TL = tl + 0.05;
+        int te = (int)(1000 * oq);
+        double[] slow = PulseDialog.getLFPulse(&p, 1000, true);
+        Assert.True(slow[te + 10] / slow[te] > d[te + 10] / d[te]);
+    }
+    static double Max(double[] a) { double m = a[0]; foreach (double v in a) m = Math.Max(m, v); return m; }
+
+    [Fact]
+    public void GlottisAreasOscillateWithTopLagging()
+    {
+        MainWin.createModels();
+        Glottis* g = (Glottis*)NativeCode.Allocate((uint)sizeof(Glottis));
+        g->init();
+        g->parameters[2].restValue = g->parameters[3].restValue = 0.0;
+        g->parameters[4].restValue = 3e-6;
+        double f0 = g->parameters[0].restValue, lag = g->parameters[5].restValue;
+        double[] bottom = new double[1000], top = new double[1000];
+        for (int i = 0; i < 1000; i++)
+        {
+            g->calcGeometry(0.0, 1.0 / (1000 * f0));
+            bottom[i] = g->MIn[0]; top[i] = g->MIn[1];
+            Assert.True(bottom[i] >= 0 && top[i] >= 0);
+            Assert.Equal(3e-6, g->parallelChinkArea[0]);
+            Assert.Equal(3e-6, g->parallelChinkArea[1]);
+        }
+        Assert.Contains(0.0, bottom);
+        int delay = Array.IndexOf(top, Max(top)) - Array.IndexOf(bottom, Max(bottom));
+        Assert.InRange(delay, 1000 * lag / (2 * Math.PI) - 2, 1000 * lag / (2 * Math.PI) + 2);
+        // More pressure opens the glottis wider.
+        double peak = Max(bottom);
+        g->time = 0.25 / f0;
+        g->calcGeometry(500.0, 0.0);
+        Assert.True(g->MIn[0] > peak * 1.1);
+    }
+}
