@@ -90,7 +90,7 @@ public partial class AnatomyDialog : System.Windows.Forms.Form {
 
             // Scrollbars hold hundredths, e.g. 12.34 becomes 1234; the value is clamped because
             // out-of-range Values throw.
-            value = (int)(param * 100.0);
+            value = (int)System.Math.Round(param * 100.0);
             if (value < this.scrParamValue[p].Minimum) {
                 value = this.scrParamValue[p].Minimum;
             }

@@ -89,25 +89,25 @@ public unsafe partial class PulseDialog : Form
 
         scrOpenQuotient.Minimum = 20;
         scrOpenQuotient.Maximum = 80;
-        scrOpenQuotient.Value = (int)(v->OQ * 100);
+        scrOpenQuotient.Value = (int)Math.Round(v->OQ * 100);
         this.labOpenQuotient.Text = String.Format(MainWin.numberFormat, "{0:0.00}", v->OQ);
         this.labOpenQuotient.Refresh();
 
         scrShapeQuotient.Minimum = 200;
         scrShapeQuotient.Maximum = 500;
-        scrShapeQuotient.Value = (int)(v->SQ * 100);
+        scrShapeQuotient.Value = (int)Math.Round(v->SQ * 100);
         this.labShapeQuotient.Text = String.Format(MainWin.numberFormat, "{0:0.00}", v->SQ);
         this.labShapeQuotient.Refresh();
 
         scrSpectralTilt.Minimum = (int)(scrollLowerLimit * 100);
         scrSpectralTilt.Maximum = 20;
-        scrSpectralTilt.Value = (int)(v->TL * 100);
+        scrSpectralTilt.Value = (int)Math.Round(v->TL * 100);
         this.labSpectralTilt.Text = String.Format(MainWin.numberFormat, "{0:0.00}", v->TL);
         this.labSpectralTilt.Refresh();
 
         scrF0.Minimum = (int)(60f * 100f);
         scrF0.Maximum = (int)(520 * 100);
-        scrF0.Value = (int)(v->F0 * 100);
+        scrF0.Value = (int)Math.Round(v->F0 * 100);
         this.labF0.Text = String.Format(MainWin.numberFormat, "{0:0.00}", v->F0);
         this.labF0.Refresh();
 

@@ -34,9 +34,10 @@ public unsafe class AnatomyTests
         Assert.False(AdaptationView.isMale);
 
         HScrollBar[] bars = TestUtil.Get<HScrollBar[]>(dialog, "scrParamValue");
-        bars[1].Value = 900;
-        Assert.Equal(9.0, anatomy[1]);
-        Assert.Equal("9.00 cm", TestUtil.Get<Label[]>(dialog, "labParamValue")[1].Text);
+        bars[1].Value = 402;
+        Assert.Equal(4.02, anatomy[1]);
+        Assert.Equal(402, bars[1].Value);
+        Assert.Equal("4.02 cm", TestUtil.Get<Label[]>(dialog, "labParamValue")[1].Text);
 
         phones.SelectedItem = "i:";
         TestUtil.Call(dialog, "lstPhonemes_SelectionChangeCommitted", phones, null);

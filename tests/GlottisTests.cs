@@ -58,8 +58,10 @@ public unsafe class GlottisTests
         var spectrum = (PaintArea)page.Controls[0];
         string pulse = pixels(pic), spec = pixels(spectrum);
 
-        ((HScrollBar)get(typeof(PulseDialog), dlg, "scrOpenQuotient")).Value = 40;
-        Assert.Equal(0.4, TDS_View.pulseParams->OQ);
+        HScrollBar oq = (HScrollBar)get(typeof(PulseDialog), dlg, "scrOpenQuotient");
+        oq.Value = 29;
+        Assert.Equal(0.29, TDS_View.pulseParams->OQ);
+        Assert.Equal(29, oq.Value);
         Assert.NotEqual(pulse, pixels(pic));
         Assert.NotEqual(spec, pixels(spectrum));
 
