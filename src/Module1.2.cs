@@ -478,8 +478,8 @@ internal partial class Module1
             IIRFilter* target = filter;
             // Byte offsets from the filter let one moving pointer address source and destination
             // alike.
-            int offsetA = (int)((long)A - (long)filter);
-            int offsetB = (int)((long)B - (long)filter);
+            nint offsetA = (nint)((long)A - (long)filter);
+            nint offsetB = (nint)((long)B - (long)filter);
             do
             {
                 *(long*)target = *(long*)(offsetA + (nint)target);

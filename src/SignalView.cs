@@ -113,12 +113,9 @@ internal static class SignalView
     private static unsafe double[] filter(double[] x, int numPoles, double cutoffFreq, bool isLowpass)
     {
         int numSections = numPoles / 2;
-        // SetCoefficients keeps the distance of A and B from the filter in an int, so the
-        // coefficients sit in the same block, after the filters.
-        byte* block = (byte*)NativeCode.Allocate((uint)(numSections * IIRFilter.SIZE + 48));
-        double* A = (double*)(block + numSections * IIRFilter.SIZE), B = A + 3;
-        // The bilinear transform needs the cutoff below the Nyquist frequency.
-        double ratio = Math.Min(cutoffFreq / samplingRate, 0.49);
+        byte* block = (byte*)NativeCode.Allocate((uint)(numSections * IIRFilter.SIZE));
+        double* A = stackalloc double[3], B = stackalloc double[3];
+        double ratio = cutoffFreq / samplingRate;
         double K = Math.Tan(Math.PI * ratio);
         for (int s = 0; s < numSections; s++)
         {
