@@ -23,6 +23,7 @@ public unsafe class AnatomyTests
         ComboBox phones = TestUtil.Get<ComboBox>(dialog, "lstPhonemes");
         Assert.Equal("a:", phones.SelectedItem);
         Assert.Equal(9, phones.Items.Count);
+        TestUtil.Call(dialog, "btnReset_Click", null, null);
         double adultLength = tractLength();
         double aArea = area(26);
 

@@ -21,8 +21,7 @@ public unsafe class GlottisTests
     [Fact]
     public void GlottisDialogBarsAndTimeStepMoveTheModel()
     {
-        MainWin.createModels();
-        GlottisDialog.display(new Form());
+        GlottisDialog.display(TestUtil.startProgram());
         object dlg = instance(typeof(GlottisDialog));
         Type t = typeof(GlottisDialog);
         Glottis* g = &TDS_View.tdsModel->theGlottis;
@@ -49,10 +48,8 @@ public unsafe class GlottisTests
     [Fact]
     public void PulseDialogBarsAndClickReshapeThePulseAndSpectrum()
     {
-        MainWin.createModels();
+        PulseDialog.display(TestUtil.startProgram());
         SpectrumFrame page = SpectrumFrame.getInstance();
-        page.Size = new Size(600, 300);
-        PulseDialog.display(new Form());
         object dlg = instance(typeof(PulseDialog));
         var pic = (PaintArea)get(typeof(PulseDialog), dlg, "picPulse");
         var spectrum = (PaintArea)page.Controls[0];
@@ -77,9 +74,7 @@ public unsafe class GlottisTests
     [Fact]
     public void VocalTractDialogDrawsTheGlottis()
     {
-        MainWin.createModels();
-        VocalTractMainFrame.getInstance();
-        VocalTractDialog.display(new Form());
+        VocalTractDialog.display(TestUtil.startProgram());
         object dlg = instance(typeof(VocalTractDialog));
         Bitmap b = ((PaintArea)get(typeof(VocalTractDialog), dlg, "picGlottis")).getBuffer();
         Assert.Equal(Color.DimGray.ToArgb(), b.GetPixel(b.Width - 20, (b.Height - 16) / 2).ToArgb());   // chink

@@ -11,6 +11,7 @@ public class VocalTractVisTests
     private static unsafe (int count, int width, int height, double x, double y) draw(Action<VocalTractVis> set)
     {
         Assert.True(MainWin.createModels());
+        VocalTractView.loadSpeakerData("JD1.xml", VocalTractView.vocalTract, VocalTractView.phoneList, true, false);
         using (OpenGlPicture picture = new OpenGlPicture { Size = new Size(200, 200) })
         using (VocalTractVis vis = new VocalTractVis(VocalTractView.vocalTract, picture))
         {
@@ -38,9 +39,8 @@ public class VocalTractVisTests
     [Fact]
     public void DialogShowsTheTractAndALeftDragTurnsIt()
     {
-        using (MainWin main = new MainWin())
         {
-            VocalTractDialog.display(main);
+            VocalTractDialog.display(TestUtil.startProgram());
             Type type = typeof(VocalTractDialog);
             object dialog = type.GetField("instance", all).GetValue(null);
             OpenGlPicture picture = (OpenGlPicture)type.GetField("picVocalTract", all).GetValue(dialog);
