@@ -55,6 +55,12 @@ public class FilterDialog : Form
     /// </summary>
     public void init()
     {
+        // The range must be set before setControls() assigns scrCutoffFreq.Value. The default
+        // maximum of 100 would reject 5000 with an ArgumentOutOfRangeException. Raising the
+        // minimum above the value may raise ValueChanged, so this comes before the defaults.
+        scrCutoffFreq.Minimum = 10;
+        scrCutoffFreq.Maximum = 8000;
+
         // Resets the fields to their defaults. A caller that wants to keep earlier choices must
         // set the fields again after calling this.
         numPoles = 4;
@@ -62,11 +68,6 @@ public class FilterDialog : Form
         isLowpass = true;
 
         updateControls = false;
-
-        // The range must be set before setControls() assigns scrCutoffFreq.Value. The default
-        // maximum of 100 would reject 5000 with an ArgumentOutOfRangeException.
-        scrCutoffFreq.Minimum = 10;
-        scrCutoffFreq.Maximum = 8000;
     }
 
     /// <summary>

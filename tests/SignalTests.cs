@@ -80,7 +80,11 @@ public class SignalTests
         SignalView.tracks[1] = SignalView.tracks[0];
         SignalView.tracks[0] = new double[Rate];
         SignalView.transformParams.track = 1;
-        SignalView.filterTrack(SignalView.transformParams.track, 4, 1000, true);
+        // Signal > Filter, answered with the default 4-pole low-pass moved to 1000 Hz.
+        double shown = 0;
+        TestUtil.AnswerNextDialog<FilterDialog>(d => { shown = d.cutoffFreq; ((HScrollBar)field(d, "scrCutoffFreq")).Value = 1000; });
+        ((ToolStripMenuItem)TestUtil.startProgram().MainMenuStrip.Items[1]).DropDownItems[1].PerformClick();
+        Assert.Equal(5000, shown);
         Assert.InRange(amplitude(SignalView.tracks[2], 300), 0.45, 0.55);
         Assert.True(amplitude(SignalView.tracks[2], 4000) < 0.01);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -15,16 +16,17 @@ internal static class TestUtil
 
     internal static object Call(object target, string name, params object[] args) => target.GetType().GetMethod(name, All).Invoke(target, args);
 
-    /// <summary> Closes the next modal dialog with OK as soon as it is shown, after the action. </summary>
-    internal static void AnswerNextDialog(Form dialog, Action action)
+    /// <summary> Answers the next dialog of type T with OK as soon as it is shown, after the action. </summary>
+    internal static void AnswerNextDialog<T>(Action<T> action) where T : Form
     {
         Timer timer = new Timer();
         timer.Interval = 20;
         timer.Tick += delegate
         {
-            if (!dialog.Visible) return;
+            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            if (dialog == null) return;
             timer.Stop();
-            action();
+            action(dialog);
             dialog.DialogResult = DialogResult.OK;
         };
         timer.Start();

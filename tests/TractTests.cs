@@ -50,8 +50,7 @@ public unsafe class TractTests
         Assert.Equal(0.0, area(39));
 
         // Add stores the current shape under the name given; an empty name is refused.
-        InputLineDialog input = TestUtil.Static<InputLineDialog>(typeof(PhoneDialog), "inputLineDialog");
-        TestUtil.AnswerNextDialog(input, () => input.setInput("bb"));
+        TestUtil.AnswerNextDialog<InputLineDialog>(input => input.setInput("bb"));
         TestUtil.Call(dialog, "btnAdd_Click", null, null);
         int added = find("bb");
         Assert.Equal(9, added);
