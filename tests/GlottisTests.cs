@@ -1,15 +1,11 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using VocalTractLab;
 using Xunit;
 
 public unsafe class GlottisTests
 {
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-    static object get(Type t, object o, string name) => t.GetField(name, Any).GetValue(o);
-    static object instance(Type t) => get(t, null, "instance");
     static string pixels(PaintArea pic)
     {
         Bitmap b = pic.getBuffer();
@@ -22,21 +18,21 @@ public unsafe class GlottisTests
     public void GlottisDialogBarsAndTimeStepMoveTheModel()
     {
         GlottisDialog.display(TestUtil.startProgram());
-        object dlg = instance(typeof(GlottisDialog));
+        object dlg = TestUtil.Static<object>(typeof(GlottisDialog), "instance");
         Type t = typeof(GlottisDialog);
         Glottis* g = &TDS_View.tdsModel->theGlottis;
-        var pic = (PaintArea)get(t, dlg, "picGlottis");
-        string before = pixels(pic), text = ((TextBox)get(t, dlg, "txtGlottisData")).Text;
+        var pic = (PaintArea)TestUtil.Get(t, dlg, "picGlottis");
+        string before = pixels(pic), text = ((TextBox)TestUtil.Get(t, dlg, "txtGlottisData")).Text;
 
-        ((TrackBar[])get(t, dlg, "trackParams"))[3].Value = 600;   // bottom displacement
+        ((TrackBar[])TestUtil.Get(t, dlg, "trackParams"))[3].Value = 600;   // bottom displacement
         Assert.Equal(0.0007, g->parameters[3].restValue, 6);
-        Assert.Equal("0.70 mm", ((Label[])get(t, dlg, "labParams"))[3].Text);
-        Assert.NotEqual(text, ((TextBox)get(t, dlg, "txtGlottisData")).Text);
+        Assert.Equal("0.70 mm", ((Label[])TestUtil.Get(t, dlg, "labParams"))[3].Text);
+        Assert.NotEqual(text, ((TextBox)TestUtil.Get(t, dlg, "txtGlottisData")).Text);
         Assert.NotEqual(before, pixels(pic));
 
         double time = g->time, top = g->MIn[1];
         before = pixels(pic);
-        t.GetMethod("btnTimeStep_Click", Any).Invoke(dlg, new object[] { null, EventArgs.Empty });
+        TestUtil.Call(dlg, "btnTimeStep_Click", null, EventArgs.Empty);
         Assert.Equal(time + 0.0032, g->time, 9);
         Assert.NotEqual(top, g->MIn[1]);
         Assert.NotEqual(before, pixels(pic));
@@ -50,12 +46,12 @@ public unsafe class GlottisTests
     {
         PulseDialog.display(TestUtil.startProgram());
         SpectrumFrame page = SpectrumFrame.getInstance();
-        object dlg = instance(typeof(PulseDialog));
-        var pic = (PaintArea)get(typeof(PulseDialog), dlg, "picPulse");
+        object dlg = TestUtil.Static<object>(typeof(PulseDialog), "instance");
+        var pic = (PaintArea)TestUtil.Get(typeof(PulseDialog), dlg, "picPulse");
         var spectrum = (PaintArea)page.Controls[0];
         string pulse = pixels(pic), spec = pixels(spectrum);
 
-        HScrollBar oq = (HScrollBar)get(typeof(PulseDialog), dlg, "scrOpenQuotient");
+        HScrollBar oq = (HScrollBar)TestUtil.Get(typeof(PulseDialog), dlg, "scrOpenQuotient");
         oq.Value = 29;
         Assert.Equal(0.29, TDS_View.pulseParams->OQ);
         Assert.Equal(29, oq.Value);
@@ -75,8 +71,8 @@ public unsafe class GlottisTests
     public void VocalTractDialogDrawsTheGlottis()
     {
         VocalTractDialog.display(TestUtil.startProgram());
-        object dlg = instance(typeof(VocalTractDialog));
-        Bitmap b = ((PaintArea)get(typeof(VocalTractDialog), dlg, "picGlottis")).getBuffer();
+        object dlg = TestUtil.Static<object>(typeof(VocalTractDialog), "instance");
+        Bitmap b = ((PaintArea)TestUtil.Get(typeof(VocalTractDialog), dlg, "picGlottis")).getBuffer();
         Assert.Equal(Color.DimGray.ToArgb(), b.GetPixel(b.Width - 20, (b.Height - 16) / 2).ToArgb());   // chink
         Assert.Equal(Color.LightPink.ToArgb(), b.GetPixel(b.Width / 2, 2).ToArgb());                   // fold
         ((Form)dlg).Dispose();

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -9,7 +8,6 @@ using Xunit;
 public class SignalTests
 {
     const int Rate = 22050;
-    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
     // One second of sines (frequency, amplitude, ...) in the main track; default analysis params.
     static void setSignal(params double[] freqAmp)
@@ -35,8 +33,6 @@ public class SignalTests
 
     static int argmax(double[] y, int from = 0) { int m = from; for (int i = from; i < y.Length; i++) if (y[i] > y[m]) m = i; return m; }
     static int numMaxima(double[] y) { int n = 0; for (int i = 1; i + 1 < y.Length; i++) if (y[i] > y[i - 1] && y[i] >= y[i + 1]) n++; return n; }
-    static object field(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
-    static void call(object o, string name, params object[] args) { o.GetType().GetMethod(name, Any).Invoke(o, args); }
 
     static string writeWave(string name, short format, short channels, short bits, int rate, byte[] data)
     {
@@ -82,7 +78,7 @@ public class SignalTests
         SignalView.transformParams.track = 1;
         // Signal > Filter, answered with the default 4-pole low-pass moved to 1000 Hz.
         double shown = 0;
-        TestUtil.AnswerNextDialog<FilterDialog>(d => { shown = d.cutoffFreq; ((HScrollBar)field(d, "scrCutoffFreq")).Value = 1000; });
+        TestUtil.AnswerNextDialog<FilterDialog>(d => { shown = d.cutoffFreq; ((HScrollBar)TestUtil.Get<object>(d, "scrCutoffFreq")).Value = 1000; });
         ((ToolStripMenuItem)TestUtil.startProgram().MainMenuStrip.Items[1]).DropDownItems[1].PerformClick();
         Assert.Equal(5000, shown);
         Assert.InRange(amplitude(SignalView.tracks[2], 300), 0.45, 0.55);
@@ -108,9 +104,9 @@ public class SignalTests
         using (Form owner = new Form())
         {
             RealSpectrumDialog.display(owner, SignalView.transformParams);
-            Form dialog = (Form)typeof(RealSpectrumDialog).GetField("instance", Any).GetValue(null);
-            Action<string> check = name => ((RadioButton)field(dialog, name)).Checked = true;
-            Action<string> click = name => call(dialog, name, null, EventArgs.Empty);
+            Form dialog = TestUtil.Static<Form>(typeof(RealSpectrumDialog), "instance");
+            Action<string> check = name => ((RadioButton)TestUtil.Get<object>(dialog, name)).Checked = true;
+            Action<string> click = name => TestUtil.Call(dialog, name, null, EventArgs.Empty);
             try
             {
                 // The spectral peak lands at the tone, at its level (0.4 = -8 dB), for every window.
@@ -121,9 +117,9 @@ public class SignalTests
                 }
                 Assert.InRange(SignalView.curveY.Max(), -9, -7);
                 SignalView.transformParams.cutoffFreq = 500;
-                ((CheckBox)field(dialog, "chkApplyLowpass")).Checked = true;
+                ((CheckBox)TestUtil.Get<object>(dialog, "chkApplyLowpass")).Checked = true;
                 Assert.True(SignalView.curveY.Max() < -25);
-                ((CheckBox)field(dialog, "chkApplyLowpass")).Checked = false;
+                ((CheckBox)TestUtil.Get<object>(dialog, "chkApplyLowpass")).Checked = false;
 
                 // ACF: first peak after lag 0 at the period; the modified ACF stays near 1 at 10 periods.
                 check("radACF");
@@ -163,17 +159,17 @@ public class SignalTests
         setHarmonics();
         SignalMainFrame page = SignalView.signalMainFrameB;
         page.Size = new System.Drawing.Size(800, 600);
-        Control picture = (Control)field(page, "picSignal");
-        call(page, "picSignal_MouseDown", picture, new MouseEventArgs(MouseButtons.Right, 1, 0, 10, 0));
-        call(page, "picSignal_MouseDown", picture, new MouseEventArgs(MouseButtons.Left, 1, picture.Width / 2, 10, 0));
+        Control picture = (Control)TestUtil.Get<object>(page, "picSignal");
+        TestUtil.Call(page, "picSignal_MouseDown", picture, new MouseEventArgs(MouseButtons.Right, 1, 0, 10, 0));
+        TestUtil.Call(page, "picSignal_MouseDown", picture, new MouseEventArgs(MouseButtons.Left, 1, picture.Width / 2, 10, 0));
         Assert.Equal(0, SignalView.mark_pt[1]);
         Assert.InRange(SignalView.mark_pt[0], 8000, 14000);
-        call(page, "picSignal_MouseDown", picture, new MouseEventArgs(MouseButtons.Right, 1, picture.Width + 50, 10, 0));
+        TestUtil.Call(page, "picSignal_MouseDown", picture, new MouseEventArgs(MouseButtons.Right, 1, picture.Width + 50, 10, 0));
         Assert.Equal(Rate - 1, SignalView.mark_pt[1]);
         Assert.Equal(SignalView.mark_pt[0], SignalView.getLeftMark());
         Assert.Equal(Rate - 1, SignalView.getRightMark());
         Assert.Contains(string.Format(MainWin.numberFormat, "Mark 1: {0:0.0} ms", SignalView.mark_pt[0] * 1000.0 / Rate),
-            ((Label)field(page, "labInfo")).Text);
+            ((Label)TestUtil.Get<object>(page, "labInfo")).Text);
         Assert.InRange(SignalView.curveX[argmax(SignalView.curveY)], 1010, 1090);
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -34,33 +33,28 @@ public class VocalTractVisTests
         }
     }
 
-    private const BindingFlags all = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
-
     [Fact]
     public void DialogShowsTheTractAndALeftDragTurnsIt()
     {
-        {
-            VocalTractDialog.display(TestUtil.startProgram());
-            Type type = typeof(VocalTractDialog);
-            object dialog = type.GetField("instance", all).GetValue(null);
-            OpenGlPicture picture = (OpenGlPicture)type.GetField("picVocalTract", all).GetValue(dialog);
-            VocalTractVis vis = (VocalTractVis)type.GetField("vocalTractVis", all).GetValue(null);
-            Bitmap before = new Bitmap(picture.getBuffer());
-            double yRotation = vis.yRotation_deg;
-            type.GetMethod("picVocalTract_MouseDown", all).Invoke(dialog, new object[] { picture, new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0) });
-            type.GetMethod("picVocalTract_MouseMove", all).Invoke(dialog, new object[] { picture, new MouseEventArgs(MouseButtons.Left, 0, 140, 100, 0) });
-            Assert.Equal(yRotation + 20.0, vis.yRotation_deg);
-            Bitmap after = picture.getBuffer();
-            int tract = 0, changed = 0;
-            for (int x = 0; x < 400; x += 2)
-                for (int y = 0; y < 400; y += 2)
-                {
-                    if (before.GetPixel(x, y).ToArgb() != Color.White.ToArgb()) tract++;
-                    if (before.GetPixel(x, y) != after.GetPixel(x, y)) changed++;
-                }
-            Assert.True(tract > 1000 && changed > 100);
-            VocalTractDialog.close();
-        }
+        VocalTractDialog.display(TestUtil.startProgram());
+        object dialog = TestUtil.Static<object>(typeof(VocalTractDialog), "instance");
+        OpenGlPicture picture = TestUtil.Get<OpenGlPicture>(dialog, "picVocalTract");
+        VocalTractVis vis = TestUtil.Static<VocalTractVis>(typeof(VocalTractDialog), "vocalTractVis");
+        Bitmap before = new Bitmap(picture.getBuffer());
+        double yRotation = vis.yRotation_deg;
+        TestUtil.Call(dialog, "picVocalTract_MouseDown", picture, new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+        TestUtil.Call(dialog, "picVocalTract_MouseMove", picture, new MouseEventArgs(MouseButtons.Left, 0, 140, 100, 0));
+        Assert.Equal(yRotation + 20.0, vis.yRotation_deg);
+        Bitmap after = picture.getBuffer();
+        int tract = 0, changed = 0;
+        for (int x = 0; x < 400; x += 2)
+            for (int y = 0; y < 400; y += 2)
+            {
+                if (before.GetPixel(x, y).ToArgb() != Color.White.ToArgb()) tract++;
+                if (before.GetPixel(x, y) != after.GetPixel(x, y)) changed++;
+            }
+        Assert.True(tract > 1000 && changed > 100);
+        VocalTractDialog.close();
     }
 
     [Fact]
