@@ -38,9 +38,7 @@ internal class SignalMainFrame : Panel
         picture.Dock = dock;
         picture.Height = height;
         graph.init(picture, 50, 10, 6, 18);
-        // The picture is also drawn into the Paint event's graphics: with double buffering, that
-        // buffer is shown last and would cover what endPaint has drawn.
-        picture.Paint += (sender, e) => { paint(); e.Graphics.DrawImageUnscaled(picture.getBuffer(), 0, 0); };
+        picture.Paint += delegate { paint(); };
         Controls.Add(picture);
         return picture;
     }
