@@ -185,9 +185,7 @@ public partial class AnatomyDialog : System.Windows.Forms.Form {
             return;
         }
 
-        sbyte* nativeName = stackalloc sbyte[16];
-        Module1.StringToNativeANSI(name, nativeName, 16);
-        int index = Module1.FindPhoneIndex(AnatomyDialog.phoneList, nativeName);
+        int index = VocalTractView.findPhone(AnatomyDialog.phoneList, name);
         if (index == -1) {
             return;
         }

@@ -176,9 +176,7 @@ public partial class PhoneDialog : Form
     private unsafe int getSelectedPhoneme()
     {
         if (lstPhonemes.SelectedIndex == -1) return -1;
-        sbyte* name = stackalloc sbyte[16];
-        Module1.StringToNativeANSI((string)lstPhonemes.SelectedItem, name, 16);
-        return Module1.FindPhoneIndex(list, name);
+        return VocalTractView.findPhone(list, (string)lstPhonemes.SelectedItem);
     }
 
     /// <summary>

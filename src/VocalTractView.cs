@@ -151,7 +151,8 @@ internal static unsafe class VocalTractView
         }
     }
 
-    private static int findPhone(PhoneList* list, string name)
+    /// <summary> The slot of the phone with this name in the list, or -1. </summary>
+    internal static int findPhone(PhoneList* list, string name)
     {
         sbyte* native = stackalloc sbyte[16];
         Module1.StringToNativeANSI(name, native, 16);

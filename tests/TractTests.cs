@@ -19,12 +19,7 @@ public unsafe class TractTests
 
     private static double* phone(int slot) => (double*)((byte*)list + slot * 424);
 
-    private static int find(string name)
-    {
-        sbyte* native = stackalloc sbyte[16];
-        Module1.StringToNativeANSI(name, native, 16);
-        return Module1.FindPhoneIndex(list, native);
-    }
+    private static int find(string name) => VocalTractView.findPhone(list, name);
 
     [Fact]
     public void PhoneticParametersListTheTractsNames()
