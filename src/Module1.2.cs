@@ -657,7 +657,6 @@ internal partial class Module1
         return AMP / ((product + omega) / (omega * omega + alpha * alpha));
     }
 
-
     internal static unsafe Matrix2x2* CopyMatrix(Matrix2x2* result, Matrix2x2* x)
     {
         Module1.czi((std.ds*)result, (std.ds*)x);

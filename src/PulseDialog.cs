@@ -16,29 +16,32 @@ public unsafe partial class PulseDialog
         double eps = Module1.getLFEpsilon(p->TL, te), c = Math.Exp(-eps * (1.0 - te));
         double alpha = 0.0;
 
-        // Flow or derivative at t for B = 1; Ee = -E(te) > 0.
-        double lf(double t, bool deriv)
-        {
-            double e = Math.Exp(alpha * Math.Min(t, te)), s = Math.Sin(w * Math.Min(t, te));
-            if (t <= te)
-                return deriv ? e * s : (e * (alpha * s - w * Math.Cos(w * t)) + w) / (alpha * alpha + w * w);
-            double r = Math.Exp(-eps * (t - te));
-            return deriv ? e * s * (r - c) / (1.0 - c) : lf(te, false) + e * s * ((1.0 - r) / eps - (t - te) * c) / (1.0 - c);
-        }
-
         // The flow at the end of the period falls as alpha grows.
         double lo = -500.0, hi = 500.0;
         for (int i = 0; i < 60; i++)
         {
             alpha = (lo + hi) / 2.0;
-            if (lf(1.0, false) > 0.0) lo = alpha; else hi = alpha;
+            if (lf(1.0, false, te, w, eps, c, alpha) > 0.0) lo = alpha; else hi = alpha;
         }
 
         double B = Module1.getLF_B(1.0, tp, alpha);
         double[] samples = new double[n];
         for (int i = 0; i < n; i++)
-            samples[i] = B * lf((double)i / n, derivative);
+            samples[i] = B * lf((double)i / n, derivative, te, w, eps, c, alpha);
         return samples;
+    }
+
+    /// <summary>
+    /// The flow, or its derivative, at t for B = 1 (Ee = -E(te) > 0), with w = pi / tp and
+    /// c = e^(-eps (1 - te)).
+    /// </summary>
+    private static double lf(double t, bool deriv, double te, double w, double eps, double c, double alpha)
+    {
+        double e = Math.Exp(alpha * Math.Min(t, te)), s = Math.Sin(w * Math.Min(t, te));
+        if (t <= te)
+            return deriv ? e * s : (e * (alpha * s - w * Math.Cos(w * t)) + w) / (alpha * alpha + w * w);
+        double r = Math.Exp(-eps * (t - te));
+        return deriv ? e * s * (r - c) / (1.0 - c) : lf(te, false, te, w, eps, c, alpha) + e * s * ((1.0 - r) / eps - (t - te) * c) / (1.0 - c);
     }
 
     /// <summary> Draws one period of the flow, or its derivative, with a time axis in ms. </summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 
 /// <summary>
 /// The 3D view of the vocal tract: its 40 sections drawn as a tube in perspective. A plain
@@ -33,6 +32,18 @@ internal unsafe class VocalTractVis : IDisposable
     internal double distance_cm = 16.5;
     internal double yRotation_deg = 30.0, zRotation_deg = 0.0;
 
+    // The view of the current display(): the middle of the centre line, the turns and the picture.
+    private double midX, midY, cosZ, sinZ, cosY, sinY, focal;
+    private float width, height;
+
+    /// <summary> One face of the tube on the picture, its depth, its light and whether it faces the viewer. </summary>
+    private class Face
+    {
+        internal double depth, light;
+        internal PointF[] points;
+        internal bool front;
+    }
+
     internal VocalTractVis(VocalTract* tract, OpenGlPicture picture)
     {
         this.tract = tract;
@@ -56,24 +67,17 @@ internal unsafe class VocalTractVis : IDisposable
             py[s] = section[3];
         }
 
-        double midX = (px.Min() + px.Max()) / 2.0, midY = (py.Min() + py.Max()) / 2.0;
-        double cosZ = Math.Cos(zRotation_deg * Math.PI / 180.0), sinZ = Math.Sin(zRotation_deg * Math.PI / 180.0);
-        double cosY = Math.Cos(yRotation_deg * Math.PI / 180.0), sinY = Math.Sin(yRotation_deg * Math.PI / 180.0);
-        float width = picture.ClientSize.Width, height = picture.ClientSize.Height;
-        double focal = Math.Min(width, height);
-
-        // Turns a model point and moves it in front of the viewer, who sits at the origin and looks
-        // along -z.
-        double[] view(double x, double y, double z)
+        double minX = px[0], maxX = px[0], minY = py[0], maxY = py[0];
+        for (int s = 1; s < n; s++)
         {
-            double x1 = (x - midX) * cosZ - (y - midY) * sinZ;
-            double y1 = (x - midX) * sinZ + (y - midY) * cosZ;
-            return new double[] { x1 * cosY + z * sinY, y1, -x1 * sinY + z * cosY - distance_cm };
+            minX = Math.Min(minX, px[s]); maxX = Math.Max(maxX, px[s]);
+            minY = Math.Min(minY, py[s]); maxY = Math.Max(maxY, py[s]);
         }
-        PointF project(double[] v)
-        {
-            return new PointF((float)(width / 2 + focal * v[0] / -v[2]), (float)(height / 2 - focal * v[1] / -v[2]));
-        }
+        midX = (minX + maxX) / 2.0; midY = (minY + maxY) / 2.0;
+        cosZ = Math.Cos(zRotation_deg * Math.PI / 180.0); sinZ = Math.Sin(zRotation_deg * Math.PI / 180.0);
+        cosY = Math.Cos(yRotation_deg * Math.PI / 180.0); sinY = Math.Sin(yRotation_deg * Math.PI / 180.0);
+        width = picture.ClientSize.Width; height = picture.ClientSize.Height;
+        focal = Math.Min(width, height);
 
         // The rings: around each centre-line point, perpendicular to the centre line.
         double[,][] ring = new double[n, RING_POINTS][];
@@ -90,13 +94,15 @@ internal unsafe class VocalTractVis : IDisposable
 
         // The faces between consecutive rings, far ones first; a face is lit by how squarely it
         // faces the viewer.
-        var faces = new List<(double depth, PointF[] points, double light, bool front)>();
+        List<Face> faces = new List<Face>();
         for (int s = 0; s < n - 1; s++)
         {
             for (int j = 0; j < RING_POINTS; j++)
             {
                 double[][] v = { ring[s, j], ring[s, (j + 1) % RING_POINTS], ring[s + 1, (j + 1) % RING_POINTS], ring[s + 1, j] };
-                if (v.Any(p => p[2] > -0.1)) continue;     // Behind the viewer.
+                bool behind = false;
+                for (int k = 0; k < 4; k++) if (v[k][2] > -0.1) behind = true;
+                if (behind) continue;     // Behind the viewer.
                 double[] c = new double[3], d1 = new double[3], d2 = new double[3];
                 for (int k = 0; k < 3; k++)
                 {
@@ -108,12 +114,18 @@ internal unsafe class VocalTractVis : IDisposable
                 double facing = -(nx * c[0] + ny * c[1] + nz * c[2]);
                 if (facing <= 0.0 && !renderBothSides) continue;
                 double light = Math.Abs(facing) / (Math.Sqrt((nx * nx + ny * ny + nz * nz) * (c[0] * c[0] + c[1] * c[1] + c[2] * c[2])) + 1e-12);
-                faces.Add((-c[2], v.Select(project).ToArray(), light, facing > 0.0));
+                Face face = new Face();
+                face.depth = -c[2];
+                face.points = new PointF[4];
+                for (int k = 0; k < 4; k++) face.points[k] = project(v[k]);
+                face.light = light;
+                face.front = facing > 0.0;
+                faces.Add(face);
             }
         }
-        faces.Sort((f1, f2) => f2.depth.CompareTo(f1.depth));
+        faces.Sort(farFirst);
 
-        foreach (var face in faces)
+        foreach (Face face in faces)
         {
             if (renderMode == 0)
             {
@@ -131,7 +143,8 @@ internal unsafe class VocalTractVis : IDisposable
             }
         }
 
-        PointF[] center = Enumerable.Range(0, n).Select(s => project(view(px[s], py[s], 0.0))).ToArray();
+        PointF[] center = new PointF[n];
+        for (int s = 0; s < n; s++) center[s] = project(view(px[s], py[s], 0.0));
         if (showCenterLine) g.DrawLines(centerLinePen, center);
         if (showControlPoints)
         {
@@ -139,6 +152,27 @@ internal unsafe class VocalTractVis : IDisposable
         }
 
         if (show) picture.endPaint();
+    }
+
+    /// <summary>
+    /// Turns a model point and moves it in front of the viewer, who sits at the origin and looks
+    /// along -z.
+    /// </summary>
+    private double[] view(double x, double y, double z)
+    {
+        double x1 = (x - midX) * cosZ - (y - midY) * sinZ;
+        double y1 = (x - midX) * sinZ + (y - midY) * cosZ;
+        return new double[] { x1 * cosY + z * sinY, y1, -x1 * sinY + z * cosY - distance_cm };
+    }
+
+    private PointF project(double[] v)
+    {
+        return new PointF((float)(width / 2 + focal * v[0] / -v[2]), (float)(height / 2 - focal * v[1] / -v[2]));
+    }
+
+    private static int farFirst(Face f1, Face f2)
+    {
+        return f2.depth.CompareTo(f1.depth);
     }
 
     public void Dispose()

@@ -26,21 +26,8 @@ namespace VocalTractLab
             float x0 = 10, xChink = x0 + (float)(foldLength_mm * scale), yMid = (h - 16) / 2f, yScale = yMid / 2f;
 
             g.FillRectangle(Brushes.LightPink, x0, 0, w - 20, h - 16);
-            // A gap of half width a*sin(pi s) over the fold length has the area 4 a L / pi.
-            PointF[] gap(double area_m2)
-            {
-                double a = Math.PI * area_m2 * 1e6 / (4.0 * foldLength_mm) * yScale;
-                PointF[] points = new PointF[42];
-                for (int i = 0; i <= 20; i++)
-                {
-                    float x = x0 + (float)(i * foldLength_mm * scale / 20), y = (float)(a * Math.Sin(Math.PI * i / 20));
-                    points[i] = new PointF(x, yMid - y);
-                    points[41 - i] = new PointF(x, yMid + y);
-                }
-                return points;
-            }
-            g.FillPolygon(Brushes.DimGray, gap(glottis->MIn[1]));
-            g.DrawPolygon(Pens.Blue, gap(glottis->MIn[0]));
+            g.FillPolygon(Brushes.DimGray, gap(glottis->MIn[1], foldLength_mm, x0, scale, yMid, yScale));
+            g.DrawPolygon(Pens.Blue, gap(glottis->MIn[0], foldLength_mm, x0, scale, yMid, yScale));
             float chink = (float)(glottis->parallelChinkArea[1] * 1e6 / chinkLength_mm * yScale);
             g.FillRectangle(Brushes.DimGray, xChink, yMid - chink / 2, (float)(chinkLength_mm * scale), chink);
             g.DrawLine(Pens.DarkRed, xChink, 0, xChink, h - 16);
@@ -49,6 +36,23 @@ namespace VocalTractLab
                 glottis->MIn[1] * 1e6, glottis->MIn[0] * 1e6, glottis->parallelChinkArea[1] * 1e6),
                 SystemFonts.DefaultFont, Brushes.Black, 2, h - 15);
             pic.endPaint();
+        }
+
+        /// <summary>
+        /// The outline of a spindle-shaped gap of the area along the folds from x0, scale pixels per
+        /// mm, around yMid: a gap of half width a*sin(pi s) over the fold length has the area 4 a L / pi.
+        /// </summary>
+        private static PointF[] gap(double area_m2, double foldLength_mm, float x0, float scale, float yMid, float yScale)
+        {
+            double a = Math.PI * area_m2 * 1e6 / (4.0 * foldLength_mm) * yScale;
+            PointF[] points = new PointF[42];
+            for (int i = 0; i <= 20; i++)
+            {
+                float x = x0 + (float)(i * foldLength_mm * scale / 20), y = (float)(a * Math.Sin(Math.PI * i / 20));
+                points[i] = new PointF(x, yMid - y);
+                points[41 - i] = new PointF(x, yMid + y);
+            }
+            return points;
         }
     }
 }
