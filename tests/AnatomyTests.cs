@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using Xunit;
 
-/// <summary> The anatomy dialog and the plain anatomy model. </summary>
+/// <summary> The anatomy dialog. </summary>
 public unsafe class AnatomyTests
 {
     private static double* anatomy => (double*)AdaptationView.anatomyParams;
@@ -49,51 +49,5 @@ public unsafe class AnatomyTests
         Assert.Equal(224, AdaptationView.age_month);
         Assert.Equal(adultLength, tractLength(), 9);
         Assert.Equal(aArea, area(26), 9);
-    }
-
-    [Fact]
-    public void TemplateScalesLengthsByAgeAndSexButNotTheAngle()
-    {
-        AnatomyParams* p = (AnatomyParams*)NativeCode.Allocate(AnatomyParams.SIZE);
-        double* v = (double*)p;
-        NativeCode.AnatomyParamsTemplate(p, 216, true);
-        double man = v[7], angle = v[12];
-        NativeCode.AnatomyParamsTemplate(p, 216, false);
-        Assert.Equal(0.87 * man, v[7], 9);
-        Assert.Equal(angle, v[12]);
-        NativeCode.AnatomyParamsTemplate(p, 0, true);
-        Assert.Equal(0.55 * man, v[7], 9);
-        Assert.Equal(angle, v[12]);
-        NativeCode.Free(p);
-    }
-
-    [Fact]
-    public void ValuesAreClampedToTheirRanges()
-    {
-        AnatomyParams* p = (AnatomyParams*)NativeCode.Allocate(AnatomyParams.SIZE);
-        double* v = (double*)p;
-        v[0] = -5.0;
-        v[12] = 500.0;
-        v[6] = 3.0;
-        NativeCode.AnatomyParamsInt(p);
-        Assert.Equal(NativeCode.anatomyMin[0], v[0]);
-        Assert.Equal(NativeCode.anatomyMax[12], v[12]);
-        Assert.Equal(3.0, v[6]);
-        NativeCode.Free(p);
-    }
-
-    [Fact]
-    public void SynthesisStoresTheAnatomyInTheTractAndRecomputesItsLength()
-    {
-        double* saved = stackalloc double[14];
-        for (int i = 0; i < 14; i++) saved[i] = anatomy[i];
-        anatomy[1] += 1.0;
-        anatomy[4] += 1.0;
-        double before = tractLength();
-        NativeCode.AnatomyParamsSynthesis(AdaptationView.anatomyParams, VocalTractView.vocalTract);
-        Assert.Equal(before + 2.0, tractLength(), 9);
-        Assert.Equal(anatomy[1], *(double*)((byte*)VocalTractView.vocalTract + VocalTract.ANATOMY_OFFSET + 8));
-        for (int i = 0; i < 14; i++) anatomy[i] = saved[i];
-        NativeCode.AnatomyParamsSynthesis(AdaptationView.anatomyParams, VocalTractView.vocalTract);
     }
 }

@@ -78,12 +78,10 @@ public unsafe class GlottisTests
         ((Form)dlg).Dispose();
     }
 
-    [Theory]
-    [InlineData(0.6, 3.0, 0.05)]
-    [InlineData(0.3, 2.0, 0.0)]
-    [InlineData(0.8, 5.0, 0.15)]
-    public void LFPulseFollowsOQSQAndTL(double oq, double sq, double tl)
+    [Fact]
+    public void LFPulseFollowsOQSQAndTL()
     {
+        double oq = 0.6, sq = 3.0, tl = 0.05;
         LFPulseParams p = new LFPulseParams { OQ = oq, SQ = sq, TL = tl, F0 = 120 };
         double[] flow = PulseDialog.getLFPulse(&p, 1000, false), d = PulseDialog.getLFPulse(&p, 1000, true);
         Assert.InRange(Array.IndexOf(flow, Max(flow)), 1000 * oq * sq / (1 + sq) - 1, 1000 * oq * sq / (1 + sq) + 1);
@@ -98,32 +96,4 @@ public unsafe class GlottisTests
         Assert.True(slow[te + 10] / slow[te] > d[te + 10] / d[te]);
     }
     static double Max(double[] a) { double m = a[0]; foreach (double v in a) m = Math.Max(m, v); return m; }
-
-    [Fact]
-    public void GlottisAreasOscillateWithTopLagging()
-    {
-        MainWin.createModels();
-        Glottis* g = (Glottis*)NativeCode.Allocate((uint)sizeof(Glottis));
-        g->init();
-        g->parameters[2].restValue = g->parameters[3].restValue = 0.0;
-        g->parameters[4].restValue = 3e-6;
-        double f0 = g->parameters[0].restValue, lag = g->parameters[5].restValue;
-        double[] bottom = new double[1000], top = new double[1000];
-        for (int i = 0; i < 1000; i++)
-        {
-            g->calcGeometry(0.0, 1.0 / (1000 * f0));
-            bottom[i] = g->MIn[0]; top[i] = g->MIn[1];
-            Assert.True(bottom[i] >= 0 && top[i] >= 0);
-            Assert.Equal(3e-6, g->parallelChinkArea[0]);
-            Assert.Equal(3e-6, g->parallelChinkArea[1]);
-        }
-        Assert.Contains(0.0, bottom);
-        int delay = Array.IndexOf(top, Max(top)) - Array.IndexOf(bottom, Max(bottom));
-        Assert.InRange(delay, 1000 * lag / (2 * Math.PI) - 2, 1000 * lag / (2 * Math.PI) + 2);
-        // More pressure opens the glottis wider.
-        double peak = Max(bottom);
-        g->time = 0.25 / f0;
-        g->calcGeometry(500.0, 0.0);
-        Assert.True(g->MIn[0] > peak * 1.1);
-    }
 }

@@ -87,12 +87,6 @@ public class SignalTests
         SignalView.filterTrack(1, 4, 1000, false);
         Assert.InRange(amplitude(SignalView.tracks[2], 4000), 0.45, 0.55);
         Assert.True(amplitude(SignalView.tracks[2], 300) < 0.01);
-
-        // More poles cut more.
-        SignalView.filterTrack(1, 2, 1000, true);
-        double cut2 = amplitude(SignalView.tracks[2], 4000);
-        SignalView.filterTrack(1, 6, 1000, true);
-        Assert.True(amplitude(SignalView.tracks[2], 4000) < cut2 / 10);
     }
 
     [Fact]

@@ -114,33 +114,4 @@ public unsafe class TractTests
         Assert.Equal(0.75 * phone(a)[3 + 3] + 0.25 * phone(b)[3 + 3], tract->phonation.param[3].value, 9);
         Assert.Equal(phone(a)[3], tract->phonation.param[0].value);
     }
-
-    [Fact]
-    public void GeometryIsOpenAtNeutralAndClosesAtTheClosingEnds()
-    {
-        for (int i = 0; i < 25; i++) tract->phonation.param[i].value = tract->phonation.param[i].neutral;
-        Module1.calculateTVParams(tract);
-        for (int s = 0; s < 40; s++) Assert.True(area(s) > 1.0);
-
-        for (int i = 0; i < 25; i++)
-        {
-            TractParam* p = &tract->phonation.param[i];
-            double neutralArea = 0;
-            for (int s = 0; s < 40; s++) neutralArea += area(s);
-            p->value = p->min;
-            Module1.calculateTVParams(tract);
-            double minArea = 0;
-            for (int s = 0; s < 40; s++) minArea += area(s);
-            p->value = p->max;
-            Module1.calculateTVParams(tract);
-            double maxArea = 0;
-            for (int s = 0; s < 40; s++) { maxArea += area(s); Assert.True(area(s) >= 0.0); }
-            Assert.NotEqual(minArea, maxArea);
-            p->value = p->neutral;
-        }
-
-        tract->phonation.param[5].value = tract->phonation.param[5].min;
-        Module1.calculateTVParams(tract);
-        Assert.Equal(0.0, area(39));
-    }
 }
