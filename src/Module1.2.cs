@@ -319,7 +319,7 @@ internal partial class Module1
         {
             int value = *index;
             if (value < 0)
-                *index = length - -value % length;
+                *index = (length - -value % length) % length;
             else
                 *index = value % length;
         }

@@ -18,10 +18,10 @@ internal partial class Module1
                 fclose(*(int*)((uint)riff + 12u));
             }
         }
-        else if (fflush(*(int*)((uint)riff + 12u)) != 0 || fseek(*(int*)((uint)riff + 12u), 0, 0) != 0 || fwrite(riff, 8, 1, *(int*)((uint)riff + 12u)) != 1 || fclose(*(int*)((uint)riff + 12u)) != 0)
+        else if ((fflush(*(int*)((uint)riff + 12u)) != 0 || fseek(*(int*)((uint)riff + 12u), 0, 0) != 0 || fwrite(riff, 8, 1, *(int*)((uint)riff + 12u)) != 1) | fclose(*(int*)((uint)riff + 12u)) != 0)
         {
-            // The steps run in order and stop at the first failure, so once an earlier step fails
-            // no later one runs, fclose included.
+            // The flush, seek and write stop at the first failure, and the non-short-circuit |
+            // closes the stream whatever their outcome.
             result2 = DDCRET.DDC_FILE_ERROR;
         }
         *(int*)((uint)riff + 12u) = 0;

@@ -97,7 +97,8 @@ public partial class PhoneDialog : Form
         txtParamDomi = new TextBox[NUMBER_OF_PARAMETERS];
         txtParamValue = new TextBox[NUMBER_OF_PARAMETERS];
 
-        toolTip = new ToolTip();
+        components = new System.ComponentModel.Container();
+        toolTip = new ToolTip(components);
 
         toolTip.AutomaticDelay = 0;
         toolTip.InitialDelay = 200;
@@ -232,6 +233,8 @@ public partial class PhoneDialog : Form
                 outputPhonemeParams(selection);
             }
         }
+        else
+            outputPhonemeParams(-1);
     }
 
     private unsafe void fillPhoneList()
@@ -333,8 +336,10 @@ public partial class PhoneDialog : Form
             saveFileDialog.Title = "Save phonemes";
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                fileName = saveFileDialog.FileName;
-                VocalTractView.saveSpeakerData(fileName, tract, list, true, true);
+                if (VocalTractView.saveSpeakerData(saveFileDialog.FileName, tract, list, true, true))
+                    fileName = saveFileDialog.FileName;
+                else
+                    MessageBox.Show("The list could not be saved!", "Error!");
                 outputDialogHeader();
             }
         }
@@ -356,8 +361,10 @@ public partial class PhoneDialog : Form
         saveFileDialog.Title = "Save phonemes";
         if (saveFileDialog.ShowDialog() == DialogResult.OK)
         {
-            fileName = saveFileDialog.FileName;
-            VocalTractView.saveSpeakerData(fileName, tract, list, true, true);
+            if (VocalTractView.saveSpeakerData(saveFileDialog.FileName, tract, list, true, true))
+                fileName = saveFileDialog.FileName;
+            else
+                MessageBox.Show("The list could not be saved!", "Error!");
             outputDialogHeader();
         }
     }
@@ -365,6 +372,7 @@ public partial class PhoneDialog : Form
     private void chkSort_CheckedChanged(object sender, EventArgs e)
     {
         // The list is refilled so that it uses the new sort order.
+        sort = chkSort.Checked;
         lstPhonemes.Sorted = chkSort.Checked;
         fillPhoneList();
     }
@@ -859,6 +867,7 @@ public partial class PhoneDialog : Form
             try
             {
                 dbs();
+                components.Dispose();
             }
             finally
             {

@@ -148,6 +148,16 @@ public class SignalTests
     }
 
     [Fact]
+    public unsafe void BufferIndexWrapsIntoItsLength()
+    {
+        int* buffer = stackalloc int[2];
+        buffer[0] = 4;
+        int index = -4;
+        Module1.WrapIndex((fj*)buffer, &index);
+        Assert.Equal(0, index);
+    }
+
+    [Fact]
     public void MouseSetsTheMarks()
     {
         setHarmonics();

@@ -16,14 +16,14 @@ internal static class TestUtil
 
     internal static object Call(object target, string name, params object[] args) => target.GetType().GetMethod(name, All).Invoke(target, args);
 
-    /// <summary> Answers the next dialog of type T with OK as soon as it is shown, after the action. </summary>
+    /// <summary> Answers the next modal dialog of type T with OK as soon as it is shown, after the action. </summary>
     internal static void AnswerNextDialog<T>(Action<T> action) where T : Form
     {
         Timer timer = new Timer();
         timer.Interval = 20;
         timer.Tick += delegate
         {
-            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal && f.DialogResult == DialogResult.None);
             if (dialog == null) return;
             timer.Stop();
             action(dialog);

@@ -67,9 +67,21 @@ public unsafe class TractTests
         Assert.True(VocalTractView.saveSpeakerData(file, tract, list, true, true));
         TestUtil.Call(dialog, "lstPhonemes_KeyDown", phones, new KeyEventArgs(Keys.Delete));
         Assert.Equal(-1, find("bb"));
+        Assert.False(values[5].Enabled);
         Assert.True(VocalTractView.loadSpeakerData(file, tract, list, true, true));
         Assert.Equal(4.0, phone(find("bb"))[3 + 5]);
         Assert.False(VocalTractView.loadSpeakerData(file + ".missing", tract, list, true, true));
+
+        // Save as reports a file that cannot be written.
+        PhoneDialog.fileName = "/proc/list.xml";
+        bool reported = false;
+        TestUtil.AnswerNextDialog<Form>(save =>
+        {
+            TestUtil.AnswerNextDialog<Form>(message => reported = true);
+            save.AcceptButton.PerformClick();
+        });
+        TestUtil.Call(dialog, "btnSaveAs_Click", null, null);
+        Assert.True(reported);
         dialog.Close();
     }
 
