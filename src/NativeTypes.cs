@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
 // Pointer targets with no fields: the code that uses them reads and writes their memory at fixed
-// byte offsets, as with the structs of std.cs.
+// byte offsets, as with the structs of std/Containers.cs.
 internal struct ArtiTarget { }
 internal struct ComplexSignal { }
 internal struct HDC__ { }

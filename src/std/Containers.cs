@@ -127,7 +127,7 @@ namespace std
 
 namespace std
 {
-  // Pointer targets of the 32-bit container code (Module1.3, Module1.4); like the structs above
+  // Pointer targets of the 32-bit container code (Module1.WaveFilesAndVectors, Module1.VectorElements); like the structs above
   // they have no fields and are read at fixed byte offsets.
   internal struct ap { }
   internal struct bj { }

@@ -1,10 +1,10 @@
 using System;
 
 /// <summary>
-/// Members of the 32-bit code of Module1.2, Module1.3 and Module1.4 that keeps pointers in 32-bit
-/// slots. Each forwards to the extern or the method that does its work; they are written plainly
-/// so that the code compiles, and no job reaches them but caq: Glottis.init calls ResetGlottis,
-/// which calls caq.
+/// Members of the 32-bit code of Module1.Synthesis, Module1.WaveFilesAndVectors and
+/// Module1.VectorElements that keeps pointers in 32-bit slots. Each forwards to the extern or the
+/// method that does its work. Of them only caq runs: Glottis.init calls ResetGlottis, which calls
+/// caq.
 /// </summary>
 internal partial class Module1
 {
