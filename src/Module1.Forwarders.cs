@@ -3,16 +3,15 @@ using System;
 /// <summary>
 /// Members of the 32-bit code of Module1.Synthesis, Module1.WaveFilesAndVectors and
 /// Module1.VectorElements that keeps pointers in 32-bit slots. Each forwards to the extern or the
-/// method that does its work. Of them only caq runs: Glottis.init calls ResetGlottis, which calls
-/// caq.
+/// method that does its work.
 /// </summary>
 internal partial class Module1
 {
     // The sound devices: whether output and input are open, and their handles.
-    internal static bool azh;
-    internal static unsafe HWAVEOUT__* azm;
-    internal static bool azj;
-    internal static unsafe HWAVEIN__* azo;
+    internal static bool isWaveOutOpen;
+    internal static unsafe HWAVEOUT__* waveOutHandle;
+    internal static bool isWaveInOpen;
+    internal static unsafe HWAVEIN__* waveInHandle;
 
     // The stream handles and pointers that this code keeps in 32-bit slots.
     internal static unsafe int fclose(int stream) => fclose((_iobuf*)stream);
@@ -27,28 +26,23 @@ internal partial class Module1
     internal static unsafe void delete(int pointer) => delete((void*)pointer);
 
     /// <summary> Copies one 128-byte ArtiTarget. </summary>
-    internal static unsafe void btx(ArtiTarget* dest, ArtiTarget* source) => Buffer.MemoryCopy(source, dest, 128, 128);
+    internal static unsafe void CopyArtiTarget(ArtiTarget* dest, ArtiTarget* source)
+        => Buffer.MemoryCopy(source, dest, 128, 128);
 
     /// <summary> Gives the buffer storage for length doubles: the length at 0, the data at 4. </summary>
-    internal static unsafe void caf(fj* buffer, int length)
+    internal static unsafe void AllocateBuffer(fj* buffer, int length)
     {
         *(int*)((nint)buffer + 4) = (int)NewArray((uint)length * 8u);
         *(int*)buffer = length;
     }
 
     /// <summary> Copy-constructs a complex value (two doubles). </summary>
-    internal static unsafe void czi(std.ds* dest, std.ds* source)
+    internal static unsafe void CopyComplex(std.ds* dest, std.ds* source)
     {
         ((double*)dest)[0] = ((double*)source)[0];
         ((double*)dest)[1] = ((double*)source)[1];
     }
 
-    internal static unsafe void czh(std.ds* dest, std.ds* source) => AssignVector(dest, source);
-
-    internal static unsafe void cya(std.MemoryBlock* dest, std.MemoryBlock* source) => AssignToBlock(dest, source);
-    internal static unsafe void dad(std.MemoryBlock* dest, std.MemoryBlock* source) => AssignToBlock(dest, source);
-    internal static unsafe void cxg(std.MemoryBlock* dest, std.MemoryBlock* source) => ConstructMemoryBlock(dest, source);
-    internal static unsafe void cxh(std.MemoryBlock* block) => DestroyMemoryBlock(block);
     internal static unsafe void InitMemoryBlock(std.MemoryBlock* block) => ConstructMemoryBlock(block);
 
     /// <summary> Destroys the eight 28-byte blocks of a 280-byte note, from byte 56 on. </summary>
@@ -57,12 +51,6 @@ internal partial class Module1
         for (int offset = 56; offset < 280; offset += 28)
             DestroyMemoryBlock((std.MemoryBlock*)((nint)note + offset));
     }
-
-    internal static unsafe void cfl(Note* note) => DestroyNote(note);
-    internal static unsafe void cfb(Note* target, Note* source) => CopyNote(target, source);
-    internal static unsafe void cfo(Song.PhoneDesc* target, Song.PhoneDesc* source) => CopyPhoneDesc(target, source);
-    internal static unsafe void ccs(RiffFile* riff) => FinalizeRiffFile(riff);
-    internal static unsafe void caq(VocalTractLab.Glottis* glottis, double pressureDelta_Pa, double timeStep_s) => glottis->calcGeometry(pressureDelta_Pa, timeStep_s);
 
     /// <summary> Gives the signal two new arrays of length doubles at 4 and 8, the length at 0. </summary>
     internal static unsafe void ResizeComplexBuffer(ComplexSignal* signal, int length)

@@ -24,7 +24,7 @@ internal partial class Module1
             do
             {
                 source = (ArtiTarget*)((nint)source - 128);
-                Module1.btx((ArtiTarget*)((long)offset + (long)source), source);
+                Module1.CopyArtiTarget((ArtiTarget*)((long)offset + (long)source), source);
             }
             while (source != _First);
         }
@@ -120,7 +120,7 @@ internal partial class Module1
             {
                 _Last = (ArtiTarget*)((nint)_Last - 128);
                 _Dest = (ArtiTarget*)((nint)_Dest - 128);
-                Module1.btx(_Dest, _Last);
+                Module1.CopyArtiTarget(_Dest, _Last);
             }
             while (_Last != _First);
         }
@@ -272,14 +272,15 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Both fields are zeroed before caf, so a length of 0 or less yields an empty buffer.
+    /// Both fields are zeroed before AllocateBuffer, so a length of 0 or less yields an empty
+    /// buffer.
     /// </summary>
     internal static unsafe fj* InitBuffer(fj* buffer, int length)
     {
         *(int*)((nint)buffer + 4) = 0;
         *(int*)buffer = 0;
         if (length > 0)
-            Module1.caf(buffer, length);
+            Module1.AllocateBuffer(buffer, length);
         return buffer;
     }
 
@@ -379,7 +380,7 @@ internal partial class Module1
 
     /// <summary>
     /// Zeroes the field at 496 and copies the value at each offset plus 24 into that offset, for
-    /// six groups 80 bytes apart. Only then is caq called with zeros.
+    /// six groups 80 bytes apart. Only then is the geometry calculated with zeros.
     /// </summary>
     internal static unsafe void ResetGlottis(Glottis* glottis)
     {
@@ -390,7 +391,7 @@ internal partial class Module1
         *(long*)((nint)glottis + 240) = *(long*)((nint)glottis + 264);
         *(long*)((nint)glottis + 320) = *(long*)((nint)glottis + 344);
         *(long*)((nint)glottis + 400) = *(long*)((nint)glottis + 424);
-        Module1.caq(glottis, 0.0, 0.0);
+        glottis->calcGeometry(0.0, 0.0);
     }
 
     /// <summary>
@@ -659,19 +660,19 @@ internal partial class Module1
 
     internal static unsafe Matrix2x2* CopyMatrix(Matrix2x2* result, Matrix2x2* x)
     {
-        Module1.czi((std.ds*)result, (std.ds*)x);
-        Module1.czi((std.ds*)((nint)result + 16), (std.ds*)((nint)x + 16));
-        Module1.czi((std.ds*)((nint)result + 32), (std.ds*)((nint)x + 32));
-        Module1.czi((std.ds*)((nint)result + 48), (std.ds*)((nint)x + 48));
+        Module1.CopyComplex((std.ds*)result, (std.ds*)x);
+        Module1.CopyComplex((std.ds*)((nint)result + 16), (std.ds*)((nint)x + 16));
+        Module1.CopyComplex((std.ds*)((nint)result + 32), (std.ds*)((nint)x + 32));
+        Module1.CopyComplex((std.ds*)((nint)result + 48), (std.ds*)((nint)x + 48));
         return result;
     }
 
     internal static unsafe void AssignMatrix(Matrix2x2* result, Matrix2x2* x)
     {
-        Module1.czh((std.ds*)result, (std.ds*)x);
-        Module1.czh((std.ds*)((nint)result + 16), (std.ds*)((nint)x + 16));
-        Module1.czh((std.ds*)((nint)result + 32), (std.ds*)((nint)x + 32));
-        Module1.czh((std.ds*)((nint)result + 48), (std.ds*)((nint)x + 48));
+        Module1.AssignVector((std.ds*)result, (std.ds*)x);
+        Module1.AssignVector((std.ds*)((nint)result + 16), (std.ds*)((nint)x + 16));
+        Module1.AssignVector((std.ds*)((nint)result + 32), (std.ds*)((nint)x + 32));
+        Module1.AssignVector((std.ds*)((nint)result + 48), (std.ds*)((nint)x + 48));
     }
 
     internal static unsafe int GetTextMetrics(HDC__* hdc, tagTEXTMETRICW* lptm) => Module1.GetTextMetricsW(hdc, lptm);
@@ -1089,7 +1090,7 @@ internal partial class Module1
         while (--groupCount > 0U);
         // Called only after all 25 blended values are written. SolveConsonantDegree reads section
         // areas right after this method returns.
-        Module1.cwg(vocalTract);
+        Module1.calculateTVParams(vocalTract);
     }
 
     internal static unsafe int CopyPhoneName(j.pd* _Dest, sbyte* _Source) => (int)Module1.strcpy_s((sbyte*)_Dest, 17U, _Source);

@@ -91,7 +91,6 @@ internal partial class Module1
     }
 
     /// <summary> The geometry as ApplyConsonantShape calls it. </summary>
-    internal static unsafe void cwg(VocalTract* tract) => calculateTVParams(tract);
 
     /// <summary>
     /// Writes the string as null-terminated ANSI text into dest, cut to maxLength - 1 characters.

@@ -97,7 +97,7 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Same ascending copy for 28-byte track blocks, using cya per element.
+  /// Same ascending copy for 28-byte track blocks, using AssignToBlock per element.
   /// </summary>
   internal static unsafe std.MemoryBlock* CopyTracksForward(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.MemoryBlock* _Dest)
   {
@@ -105,19 +105,19 @@ internal partial class Module1
     for (std.MemoryBlock* current = _First; current != _Last; current += 28 / sizeof (std.MemoryBlock))
     {
       int offset = (int) ((long) _Dest - (long) _First);
-      Module1.cya((std.MemoryBlock*) ((long) offset + (long) current), current);
+      Module1.AssignToBlock((std.MemoryBlock*) ((long) offset + (long) current), current);
     }
     return end;
   }
 
   /// <summary>
-  /// Visits every note in [_First, _Last) with cfl. The allocator argument is not used. An empty
-  /// range does nothing.
+  /// Visits every note in [_First, _Last) with DestroyNote. The allocator argument is not used. An
+  /// empty range does nothing.
   /// </summary>
   internal static unsafe void DestroyNotes(Note* _First, Note* _Last, std.NoteAllocator* _Al)
   {
     for (Note* note = _First; note != _Last; note += 280 / sizeof (Note))
-      Module1.cfl(note);
+      Module1.DestroyNote(note);
   }
 
   internal static unsafe void FillNotes(Note* _First, Note* _Last, Note* _Val)
@@ -144,7 +144,7 @@ internal partial class Module1
   internal static unsafe void DestroyPhoneDescs(Song.PhoneDesc* _First, Song.PhoneDesc* _Last, std.PhoneAllocator* _Al)
   {
     for (Song.PhoneDesc* phoneDesc = _First; phoneDesc != _Last; phoneDesc += 152 / sizeof (Song.PhoneDesc))
-      Module1.cxh((std.MemoryBlock*) phoneDesc);
+      Module1.DestroyMemoryBlock((std.MemoryBlock*) phoneDesc);
   }
 
   internal static unsafe void FillPhoneDescs(Song.PhoneDesc* _First, Song.PhoneDesc* _Last, Song.PhoneDesc* _Val)
@@ -167,23 +167,22 @@ internal partial class Module1
   internal static unsafe void DestroyTracks(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.TrackAllocator* _Al)
   {
     for (std.MemoryBlock* block = _First; block != _Last; block += 28 / sizeof (std.MemoryBlock))
-      Module1.cxh(block);
+      Module1.DestroyMemoryBlock(block);
   }
 
   internal static unsafe void FillTracks(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.MemoryBlock* _Val)
   {
     for (std.MemoryBlock* target = _First; target != _Last; target += 28 / sizeof (std.MemoryBlock))
-      Module1.cya(target, _Val);
+      Module1.AssignToBlock(target, _Val);
   }
 
   /// <summary>
-  /// Backward pass over 28-byte blocks. It uses dad per element, not cya as in the forward track
-  /// copy.
+  /// Backward pass over 28-byte blocks, with AssignToBlock per element as in the forward track copy.
   /// </summary>
   internal static unsafe std.MemoryBlock* CopyTracksBackward(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.MemoryBlock* _Dest)
   {
     std.MemoryBlock* start = (std.MemoryBlock*) ((long) _Dest - ((long) _Last - (long) _First) / 28L * 28L);
-    for (std.MemoryBlock* current = _Last; current != _First; Module1.dad((std.MemoryBlock*) ((long) (int) ((long) _Dest - (long) _Last) + (long) current), current))
+    for (std.MemoryBlock* current = _Last; current != _First; Module1.AssignToBlock((std.MemoryBlock*) ((long) (int) ((long) _Dest - (long) _Last) + (long) current), current))
       current -= 28 / sizeof (std.MemoryBlock);
     return start;
   }
@@ -267,7 +266,7 @@ internal partial class Module1
     for (std.MemoryBlock* current = _First; current != _Last; current += 28 / sizeof (std.MemoryBlock))
     {
       int offset = (int) ((long) _Dest - (long) _First);
-      Module1.cya((std.MemoryBlock*) ((long) offset + (long) current), current);
+      Module1.AssignToBlock((std.MemoryBlock*) ((long) offset + (long) current), current);
     }
     return end;
   }
@@ -278,7 +277,7 @@ internal partial class Module1
   internal static unsafe void DestroyNotes(Note* _First, Note* _Last, std.NoteAllocator* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
   {
     for (; _First != _Last; _First += 280 / sizeof (Note))
-      Module1.cfl(_First);
+      Module1.DestroyNote(_First);
   }
 
   internal static unsafe void FillNotesUnchecked(Note* _First, Note* _Last, Note* _Val)
@@ -307,7 +306,7 @@ internal partial class Module1
   internal static unsafe void DestroyPhoneDescs(Song.PhoneDesc* _First, Song.PhoneDesc* _Last, std.PhoneAllocator* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
   {
     for (; _First != _Last; _First += 152 / sizeof (Song.PhoneDesc))
-      Module1.cxh((std.MemoryBlock*) _First);
+      Module1.DestroyMemoryBlock((std.MemoryBlock*) _First);
   }
 
   internal static unsafe void FillPhoneDescsUnchecked(Song.PhoneDesc* _First, Song.PhoneDesc* _Last, Song.PhoneDesc* _Val)
@@ -332,13 +331,13 @@ internal partial class Module1
   internal static unsafe void DestroyTracks(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.TrackAllocator* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
   {
     for (; _First != _Last; _First += 28 / sizeof (std.MemoryBlock))
-      Module1.cxh(_First);
+      Module1.DestroyMemoryBlock(_First);
   }
 
   internal static unsafe void FillTracksUnchecked(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.MemoryBlock* _Val)
   {
     for (; _First != _Last; _First += 28 / sizeof (std.MemoryBlock))
-      Module1.cya(_First, _Val);
+      Module1.AssignToBlock(_First, _Val);
   }
 
   internal static unsafe std._Swap_move_tag MakeSwapMoveTag(std.MemoryBlock** first)
@@ -347,12 +346,12 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Backward pass over track blocks using dad, which SwapTracks also uses.
+  /// Backward pass over track blocks using AssignToBlock, which SwapTracks also uses.
   /// </summary>
   internal static unsafe std.MemoryBlock* MoveTracksBackward(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.MemoryBlock* _Dest, std.random_access_iterator_tag iteratorCategory, std._Swap_move_tag _Move_cat, std._Range_checked_iterator_tag rangeCategory)
   {
     std.MemoryBlock* start = (std.MemoryBlock*) ((long) _Dest - ((long) _Last - (long) _First) / 28L * 28L);
-    for (std.MemoryBlock* current = _Last; current != _First; Module1.dad((std.MemoryBlock*) ((long) (int) ((long) _Dest - (long) _Last) + (long) current), current))
+    for (std.MemoryBlock* current = _Last; current != _First; Module1.AssignToBlock((std.MemoryBlock*) ((long) (int) ((long) _Dest - (long) _Last) + (long) current), current))
       current -= 28 / sizeof (std.MemoryBlock);
     return start;
   }
@@ -377,33 +376,33 @@ internal partial class Module1
     std.MemoryBlock* block = (std.MemoryBlock*) ((IntPtr) target + 56);
     for (uint remaining = 3U; remaining > 0U; remaining--)
     {
-      Module1.cya(block, (std.MemoryBlock*) ((long) block + distance));
+      Module1.AssignToBlock(block, (std.MemoryBlock*) ((long) block + distance));
       block = (std.MemoryBlock*) ((IntPtr) block + 28);
     }
 
     block = (std.MemoryBlock*) ((IntPtr) target + 140);
     for (uint remaining = 2U; remaining > 0U; remaining--)
     {
-      Module1.cya(block, (std.MemoryBlock*) ((long) block + distance));
+      Module1.AssignToBlock(block, (std.MemoryBlock*) ((long) block + distance));
       block = (std.MemoryBlock*) ((IntPtr) block + 28);
     }
 
     block = (std.MemoryBlock*) ((IntPtr) target + 196);
     for (uint remaining = 3U; remaining > 0U; remaining--)
     {
-      Module1.cya(block, (std.MemoryBlock*) ((long) block + distance));
+      Module1.AssignToBlock(block, (std.MemoryBlock*) ((long) block + distance));
       block = (std.MemoryBlock*) ((IntPtr) block + 28);
     }
     return target;
   }
 
   /// <summary>
-  /// Copies one 152-byte phone description. The leading block goes through cya and the rest are
-  /// plain field copies. Single bytes sit at 48, 80 and 112; their padding bytes are not copied.
+  /// Copies one 152-byte phone description. The leading block goes through AssignToBlock and the
+  /// rest are plain field copies. Single bytes sit at 48, 80 and 112; their padding bytes are not copied.
   /// </summary>
   internal static unsafe Song.PhoneDesc* CopyPhoneDesc(Song.PhoneDesc* target, Song.PhoneDesc* source)
   {
-    Module1.cya((std.MemoryBlock*) target, (std.MemoryBlock*) source);
+    Module1.AssignToBlock((std.MemoryBlock*) target, (std.MemoryBlock*) source);
     *(double*) ((IntPtr) target + 32) = *(double*) ((IntPtr) source + 32);
     *(double*) ((IntPtr) target + 40) = *(double*) ((IntPtr) source + 40);
     *(sbyte*) ((IntPtr) target + 48) = *(sbyte*) ((IntPtr) source + 48);
@@ -423,7 +422,7 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Copy-constructs a note at _Ptr from _Val with cfb. A null _Ptr builds nothing and counts as
+  /// Copy-constructs a note at _Ptr from _Val with CopyNote. A null _Ptr builds nothing and counts as
   /// success. The allocator argument is unused.
   /// </summary>
   internal static unsafe void ConstructNote(std.NoteAllocator* allocator, Note* _Ptr, Note* _Val)
@@ -434,12 +433,12 @@ internal partial class Module1
     try
     {
       if (_Ptr != null)
-        Module1.cfb(_Ptr, _Val);
+        Module1.CopyNote(_Ptr, _Val);
       constructed = true;
     }
     finally
     {
-      // Reached without constructed set only when cfb throws. In that case the storage is
+      // Reached without constructed set only when CopyNote throws. In that case the storage is
       // released, and the exception keeps propagating.
       if (!constructed)
         Module1.delete((void*) note, ptr);
@@ -448,11 +447,11 @@ internal partial class Module1
 
   internal static unsafe void DestroyNoteAt(std.NoteAllocator* allocator, Note* _Ptr)
   {
-    Module1.cfl(_Ptr);
+    Module1.DestroyNote(_Ptr);
   }
 
   /// <summary>
-  /// Same construct-or-release pattern using cfo on 152-byte elements.
+  /// Same construct-or-release pattern using CopyPhoneDesc on 152-byte elements.
   /// </summary>
   internal static unsafe void ConstructPhoneDesc(std.PhoneAllocator* allocator, Song.PhoneDesc* _Ptr, Song.PhoneDesc* _Val)
   {
@@ -462,7 +461,7 @@ internal partial class Module1
     try
     {
       if (_Ptr != null)
-        Module1.cfo(_Ptr, _Val);
+        Module1.CopyPhoneDesc(_Ptr, _Val);
       constructed = true;
     }
     finally
@@ -474,11 +473,11 @@ internal partial class Module1
 
   internal static unsafe void DestroyPhoneDescAt(std.PhoneAllocator* allocator, Song.PhoneDesc* _Ptr)
   {
-    Module1.cxh((std.MemoryBlock*) _Ptr);
+    Module1.DestroyMemoryBlock((std.MemoryBlock*) _Ptr);
   }
 
   /// <summary>
-  /// Same construct-or-release pattern using cxg on 28-byte blocks.
+  /// Same construct-or-release pattern using ConstructMemoryBlock on 28-byte blocks.
   /// </summary>
   internal static unsafe void ConstructTrack(std.TrackAllocator* allocator, std.MemoryBlock* _Ptr, std.MemoryBlock* _Val)
   {
@@ -488,7 +487,7 @@ internal partial class Module1
     try
     {
       if (_Ptr != null)
-        Module1.cxg(_Ptr, _Val);
+        Module1.ConstructMemoryBlock(_Ptr, _Val);
       constructed = true;
     }
     finally
@@ -500,7 +499,7 @@ internal partial class Module1
 
   internal static unsafe void DestroyTrackAt(std.TrackAllocator* allocator, std.MemoryBlock* _Ptr)
   {
-    Module1.cxh(_Ptr);
+    Module1.DestroyMemoryBlock(_Ptr);
   }
 
   internal static unsafe Note* GetNotePointer(Note** _It, std._Unchanged_checked_iterator_base_type_tag baseCategory)
@@ -546,7 +545,7 @@ internal partial class Module1
   {
     for (; _First != _Last; _First += 28 / sizeof (std.MemoryBlock))
     {
-      Module1.cya(_Dest, _First);
+      Module1.AssignToBlock(_Dest, _First);
       _Dest += 28 / sizeof (std.MemoryBlock);
     }
     return _Dest;
@@ -569,13 +568,13 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Walks both ranges down in step and calls dad on each pair. It returns the lowest destination
-  /// written.
+  /// Walks both ranges down in step and calls AssignToBlock on each pair. It returns the lowest
+  /// destination written.
   /// </summary>
   internal static unsafe std.MemoryBlock* CopyTracksBackwardUnchecked(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.MemoryBlock* _Dest, std.forward_iterator_tag iteratorCategory, std._Swap_move_tag moveCategory, std._Range_checked_iterator_tag rangeCategory)
   {
-    // The decrements run before dad, so dad sees the element just below the previous end.
-    for (; _Last != _First; Module1.dad(_Dest, _Last))
+    // The decrements run before AssignToBlock, so it sees the element just below the previous end.
+    for (; _Last != _First; Module1.AssignToBlock(_Dest, _Last))
     {
       _Last -= 28 / sizeof (std.MemoryBlock);
       _Dest -= 28 / sizeof (std.MemoryBlock);
@@ -594,7 +593,7 @@ internal partial class Module1
     try
     {
       if (_Ptr != null)
-        Module1.cfb(_Ptr, _Val);
+        Module1.CopyNote(_Ptr, _Val);
       constructed = true;
     }
     finally
@@ -606,7 +605,7 @@ internal partial class Module1
 
   internal static unsafe void DestroyNoteInPlace(Note* _Ptr)
   {
-    Module1.cfl(_Ptr);
+    Module1.DestroyNote(_Ptr);
   }
 
   internal static unsafe void ConstructPhoneDescInPlace(Song.PhoneDesc* _Ptr, Song.PhoneDesc* _Val)
@@ -617,7 +616,7 @@ internal partial class Module1
     try
     {
       if (_Ptr != null)
-        Module1.cfo(_Ptr, _Val);
+        Module1.CopyPhoneDesc(_Ptr, _Val);
       constructed = true;
     }
     finally
@@ -629,7 +628,7 @@ internal partial class Module1
 
   internal static unsafe void DestroyPhoneDescInPlace(Song.PhoneDesc* _Ptr)
   {
-    Module1.cxh((std.MemoryBlock*) _Ptr);
+    Module1.DestroyMemoryBlock((std.MemoryBlock*) _Ptr);
   }
 
   internal static unsafe void ConstructTrackInPlace(std.MemoryBlock* _Ptr, std.MemoryBlock* _Val)
@@ -640,7 +639,7 @@ internal partial class Module1
     try
     {
       if (_Ptr != null)
-        Module1.cxg(_Ptr, _Val);
+        Module1.ConstructMemoryBlock(_Ptr, _Val);
       constructed = true;
     }
     finally
@@ -652,16 +651,16 @@ internal partial class Module1
 
   internal static unsafe void DestroyTrackInPlace(std.MemoryBlock* _Ptr)
   {
-    Module1.cxh(_Ptr);
+    Module1.DestroyMemoryBlock(_Ptr);
   }
 
   /// <summary>
-  /// Visits the note with cfl. Only when bit 0 of flags is set is its storage also freed. It
+  /// Visits the note with DestroyNote. Only when bit 0 of flags is set is its storage also freed. It
   /// returns the pointer either way.
   /// </summary>
   internal static unsafe void* DeleteNote(Note* note, uint flags)
   {
-    Module1.cfl(note);
+    Module1.DestroyNote(note);
     if (((int) flags & 1) != 0)
       Module1.delete((void*) note);
     return (void*) note;
@@ -669,7 +668,7 @@ internal partial class Module1
 
   internal static unsafe void* DeletePhoneDesc(Song.PhoneDesc* phoneDesc, uint flags)
   {
-    Module1.cxh((std.MemoryBlock*) phoneDesc);
+    Module1.DestroyMemoryBlock((std.MemoryBlock*) phoneDesc);
     if (((int) flags & 1) != 0)
       Module1.delete((void*) phoneDesc);
     return (void*) phoneDesc;
@@ -677,7 +676,7 @@ internal partial class Module1
 
   internal static unsafe void* DeleteTrack(std.MemoryBlock* block, uint flags)
   {
-    Module1.cxh(block);
+    Module1.DestroyMemoryBlock(block);
     if (((int) flags & 1) != 0)
       Module1.delete((void*) block);
     return (void*) block;
@@ -711,7 +710,7 @@ internal partial class Module1
 
   internal static unsafe void SwapTracks(std.MemoryBlock* _Left, std.MemoryBlock* _Right)
   {
-    Module1.dad(_Left, _Right);
+    Module1.AssignToBlock(_Left, _Right);
   }
 
   /// <summary>
@@ -723,15 +722,15 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Does nothing when the 32-bit field at offset 8 is zero. Otherwise it passes the object to ccs
-  /// as a RiffFile.
+  /// Does nothing when the 32-bit field at offset 8 is zero. Otherwise it passes the object to
+  /// FinalizeRiffFile as a RiffFile.
   /// </summary>
   internal static unsafe void CloseWaveFile(WaveFile* waveFile)
   {
     WaveFile* waveFilePtr = waveFile;
     if (*(int*) ((IntPtr) waveFilePtr + 8) == 0)
       return;
-    Module1.ccs((RiffFile*) waveFile);
+    Module1.FinalizeRiffFile((RiffFile*) waveFile);
   }
 
   /// <summary>
@@ -740,11 +739,11 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void exitSound()
   {
-    if (Module1.azh)
-      Module1.waveOutClose(Module1.azm);
-    if (!Module1.azj)
+    if (Module1.isWaveOutOpen)
+      Module1.waveOutClose(Module1.waveOutHandle);
+    if (!Module1.isWaveInOpen)
       return;
-    Module1.waveInClose(Module1.azo);
+    Module1.waveInClose(Module1.waveInHandle);
   }
 
   /// <summary>
