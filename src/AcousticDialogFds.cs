@@ -25,7 +25,7 @@ public class AcousticDialogFds : Form
     }
 
 
-    private void daw()
+    private void releaseInstance()
     {
         instance= null;
     }
@@ -251,7 +251,7 @@ public class AcousticDialogFds : Form
         {
             // Clearing the static reference lets the next display() build a new form instead of
             // reusing this disposed one.
-            daw();
+            releaseInstance();
             base.Dispose(true);
         }
         else

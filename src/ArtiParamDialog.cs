@@ -84,7 +84,7 @@ public class ArtiParamDialog : System.Windows.Forms.Form
         }
 
     /// Make sure dialog references are removed.
-    private void dbo()
+    private void releaseInstance()
     {
         instance = null;		
     }
@@ -460,7 +460,7 @@ public class ArtiParamDialog : System.Windows.Forms.Form
         {
             try
             {
-                dbo();
+                releaseInstance();
             }
             finally
             {

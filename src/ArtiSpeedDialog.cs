@@ -40,7 +40,7 @@ public partial class ArtiSpeedDialog : System.Windows.Forms.Form
 		}
 	}
 
-	private void dbi()
+	private void releaseInstance()
 	{
 	}
 

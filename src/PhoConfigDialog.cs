@@ -101,7 +101,7 @@ public class PhoConfigDialog : Form
   /// Called on dispose, so the next display() call creates a new dialog instead of reusing a
   /// disposed one.
   /// </summary>
-  private void dbt()
+  private void releaseInstance()
   {
     instance = null;
   }
@@ -279,7 +279,7 @@ public class PhoConfigDialog : Form
     {
       try
       {
-        dbt();
+        releaseInstance();
       }
       finally
       {

@@ -254,7 +254,7 @@ public partial class PhoneDialog : Form
     /// <summary>
     /// This clears the singleton so that the next display() call builds a new dialog.
     /// </summary>
-    private void dbs()
+    private void releaseInstance()
     {
         PhoneDialog.instance = null;
     }
@@ -866,7 +866,7 @@ public partial class PhoneDialog : Form
         {
             try
             {
-                dbs();
+                releaseInstance();
                 components.Dispose();
             }
             finally

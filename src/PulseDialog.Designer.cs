@@ -117,7 +117,7 @@ public unsafe partial class PulseDialog : Form
   
     // --------  private member functions -----------------
 
-    private void dbm()
+    private void releaseInstance()
     {
         PulseDialog.instance = null;
     }
@@ -354,7 +354,7 @@ public unsafe partial class PulseDialog : Form
 
             try
             {
-                dbm();
+                releaseInstance();
             }
             finally
             {

@@ -84,7 +84,7 @@ public partial class VocalTractDialog : Form
   /// Clears the static instance and visualization together, so display() afterwards builds both
   /// afresh.
   /// </summary>
-  private void dbu()
+  private void releaseInstance()
   {
     instance = null;
 
@@ -233,7 +233,7 @@ public partial class VocalTractDialog : Form
     {
       try
       {
-        dbu();
+        releaseInstance();
       }
       finally
       {
