@@ -30,14 +30,14 @@ internal partial class Module1
         => Buffer.MemoryCopy(source, dest, 128, 128);
 
     /// <summary> Gives the buffer storage for length doubles: the length at 0, the data at 4. </summary>
-    internal static unsafe void AllocateBuffer(fj* buffer, int length)
+    internal static unsafe void AllocateBuffer(RealSignal* buffer, int length)
     {
         *(int*)((nint)buffer + 4) = (int)NewArray((uint)length * 8u);
         *(int*)buffer = length;
     }
 
     /// <summary> Copy-constructs a complex value (two doubles). </summary>
-    internal static unsafe void CopyComplex(std.ds* dest, std.ds* source)
+    internal static unsafe void CopyComplex(std.Complex* dest, std.Complex* source)
     {
         ((double*)dest)[0] = ((double*)source)[0];
         ((double*)dest)[1] = ((double*)source)[1];

@@ -56,7 +56,7 @@ internal partial class Module1
       double* _First,
       double* _Last,
       double* _Dest,
-      std.lb* _Al,
+      std.DoubleAllocator* _Al,
       std._Undefined_move_tag moveCategory,
       std._Range_checked_iterator_tag rangeChecked)
     {
@@ -160,7 +160,7 @@ internal partial class Module1
       double* _First,
       double* _Last,
       double* _Dest,
-      std.lb* _Al)
+      std.DoubleAllocator* _Al)
     {
         int byteCount;
         uint count = (uint)((long)_Last - (long)_First >> 3);
@@ -194,7 +194,7 @@ internal partial class Module1
       double* _First,
       double* _Last,
       double* _Dest,
-      std.lb* allocator,
+      std.DoubleAllocator* allocator,
       std._Scalar_ptr_iterator_tag pointerCategory,
       std._Range_checked_iterator_tag rangeChecked)
     {
@@ -211,7 +211,7 @@ internal partial class Module1
     /// <summary>
     /// An iterator is built only when the stored begin is not past the stored end.
     /// </summary>
-    internal static unsafe std.lf* MakeContainerIterator(std.fk* container, std.lf* iterator)
+    internal static unsafe std.DoubleVectorIterator* MakeContainerIterator(std.DoubleVector* container, std.DoubleVectorIterator* iterator)
     {
         double* first = (double*)*(int*)((nint)container + 4);
         *(int*)iterator = 0;
@@ -223,7 +223,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe std.lf* MakeReverseContainerIterator(std.fk* container, std.lf* iterator)
+    internal static unsafe std.DoubleVectorIterator* MakeReverseContainerIterator(std.DoubleVector* container, std.DoubleVectorIterator* iterator)
     {
         double* last = (double*)*(int*)((nint)container + 8);
         *(int*)iterator = 0;
@@ -235,9 +235,9 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe double* GetIteratorPointer(std.lf* _It) => (double*)*(int*)((nint)_It + 4);
+    internal static unsafe double* GetIteratorPointer(std.DoubleVectorIterator* _It) => (double*)*(int*)((nint)_It + 4);
 
-    internal static unsafe std._Scalar_ptr_iterator_tag DefaultTag(std.lf* iterator, double** pointer)
+    internal static unsafe std._Scalar_ptr_iterator_tag DefaultTag(std.DoubleVectorIterator* iterator, double** pointer)
     {
         std._Scalar_ptr_iterator_tag scalarPtrIteratorTag = default(std._Scalar_ptr_iterator_tag);
         return scalarPtrIteratorTag;
@@ -247,7 +247,7 @@ internal partial class Module1
       double* _First,
       double* _Last,
       double* _Dest,
-      std.lb* allocator,
+      std.DoubleAllocator* allocator,
       std._Scalar_ptr_iterator_tag pointerCategory,
       std._Range_checked_iterator_tag rangeChecked)
     {
@@ -261,12 +261,12 @@ internal partial class Module1
         return end;
     }
 
-    internal static unsafe double* UnwrapCheckedIterator(std.lf* _It, std._Different_checked_iterator_base_type_tag baseCategory)
+    internal static unsafe double* UnwrapCheckedIterator(std.DoubleVectorIterator* _It, std._Different_checked_iterator_base_type_tag baseCategory)
     {
         return (double*)*(int*)((nint)_It + 4);
     }
 
-    internal static unsafe double* GetCurrent(std.lf* iterator)
+    internal static unsafe double* GetCurrent(std.DoubleVectorIterator* iterator)
     {
         return (double*)*(int*)((nint)iterator + 4);
     }
@@ -275,7 +275,7 @@ internal partial class Module1
     /// Both fields are zeroed before AllocateBuffer, so a length of 0 or less yields an empty
     /// buffer.
     /// </summary>
-    internal static unsafe fj* InitBuffer(fj* buffer, int length)
+    internal static unsafe RealSignal* InitBuffer(RealSignal* buffer, int length)
     {
         *(int*)((nint)buffer + 4) = 0;
         *(int*)buffer = 0;
@@ -287,7 +287,7 @@ internal partial class Module1
     /// <summary>
     /// Clearing the pointer after delete lets a second call pass over it.
     /// </summary>
-    internal static unsafe void ReleaseBuffer(fj* buffer)
+    internal static unsafe void ReleaseBuffer(RealSignal* buffer)
     {
         uint data = (uint)*(int*)((nint)buffer + 4);
         if (data != 0U)
@@ -298,7 +298,7 @@ internal partial class Module1
         *(int*)buffer = 0;
     }
 
-    internal static unsafe void ResetBuffer(fj* buffer)
+    internal static unsafe void ResetBuffer(RealSignal* buffer)
     {
         uint data = (uint)*(int*)((nint)buffer + 4);
         if (data != 0U)
@@ -313,7 +313,7 @@ internal partial class Module1
     /// Maps the index into [0, length). For length 10, -3 becomes 7 and 13 becomes 3. A length of 0
     /// or less leaves the index unchanged.
     /// </summary>
-    internal static unsafe void WrapIndex(fj* buffer, int* index)
+    internal static unsafe void WrapIndex(RealSignal* buffer, int* index)
     {
         int length = *(int*)buffer;
         if (length > 0)
@@ -330,7 +330,7 @@ internal partial class Module1
     /// Iterators compare only when both belong to the same non-null container. Otherwise
     /// _invalid_parameter_noinfo is raised before the positions are compared.
     /// </summary>
-    internal static unsafe bool NotEqualIterator(std.lf* _Left, std.lf* _Right)
+    internal static unsafe bool NotEqualIterator(std.DoubleVectorIterator* _Left, std.DoubleVectorIterator* _Right)
     {
         uint container = (uint)*(int*)_Left;
         if (container == 0U || (int)container != *(int*)_Right)
@@ -339,7 +339,7 @@ internal partial class Module1
         return (*(int*)((nint)_Left + 4) == *(int*)((nint)_Right + 4) ? 0 : 1) != 0;
     }
 
-    internal static unsafe bool EqualIterator(std.lf* _Left, std.lf* _Right)
+    internal static unsafe bool EqualIterator(std.DoubleVectorIterator* _Left, std.DoubleVectorIterator* _Right)
     {
         uint container = (uint)*(int*)_Left;
         if (container == 0U || (int)container != *(int*)_Right)
@@ -398,9 +398,9 @@ internal partial class Module1
     /// The destination holds 32 bytes, terminator included. strcpy_s reports an error rather than
     /// writing past it.
     /// </summary>
-    internal static unsafe int CopyEnName(j.en* _Dest, sbyte* _Source) => (int)Module1.strcpy_s((sbyte*)_Dest, 32U, _Source);
+    internal static unsafe int CopyName(FixedText.Name* _Dest, sbyte* _Source) => (int)Module1.strcpy_s((sbyte*)_Dest, 32U, _Source);
 
-    internal static unsafe int CopyMvName(j.mv* _Dest, sbyte* _Source)
+    internal static unsafe int CopyUnit(FixedText.Unit* _Dest, sbyte* _Source)
     {
         return (int)Module1.strcpy_s((sbyte*)_Dest, 16U, _Source);
     }
@@ -660,19 +660,19 @@ internal partial class Module1
 
     internal static unsafe Matrix2x2* CopyMatrix(Matrix2x2* result, Matrix2x2* x)
     {
-        Module1.CopyComplex((std.ds*)result, (std.ds*)x);
-        Module1.CopyComplex((std.ds*)((nint)result + 16), (std.ds*)((nint)x + 16));
-        Module1.CopyComplex((std.ds*)((nint)result + 32), (std.ds*)((nint)x + 32));
-        Module1.CopyComplex((std.ds*)((nint)result + 48), (std.ds*)((nint)x + 48));
+        Module1.CopyComplex((std.Complex*)result, (std.Complex*)x);
+        Module1.CopyComplex((std.Complex*)((nint)result + 16), (std.Complex*)((nint)x + 16));
+        Module1.CopyComplex((std.Complex*)((nint)result + 32), (std.Complex*)((nint)x + 32));
+        Module1.CopyComplex((std.Complex*)((nint)result + 48), (std.Complex*)((nint)x + 48));
         return result;
     }
 
     internal static unsafe void AssignMatrix(Matrix2x2* result, Matrix2x2* x)
     {
-        Module1.AssignVector((std.ds*)result, (std.ds*)x);
-        Module1.AssignVector((std.ds*)((nint)result + 16), (std.ds*)((nint)x + 16));
-        Module1.AssignVector((std.ds*)((nint)result + 32), (std.ds*)((nint)x + 32));
-        Module1.AssignVector((std.ds*)((nint)result + 48), (std.ds*)((nint)x + 48));
+        Module1.AssignComplex((std.Complex*)result, (std.Complex*)x);
+        Module1.AssignComplex((std.Complex*)((nint)result + 16), (std.Complex*)((nint)x + 16));
+        Module1.AssignComplex((std.Complex*)((nint)result + 32), (std.Complex*)((nint)x + 32));
+        Module1.AssignComplex((std.Complex*)((nint)result + 48), (std.Complex*)((nint)x + 48));
     }
 
     internal static unsafe int GetTextMetrics(HDC__* hdc, tagTEXTMETRICW* lptm) => Module1.GetTextMetricsW(hdc, lptm);
@@ -1093,7 +1093,7 @@ internal partial class Module1
         Module1.calculateTVParams(vocalTract);
     }
 
-    internal static unsafe int CopyPhoneName(j.pd* _Dest, sbyte* _Source) => (int)Module1.strcpy_s((sbyte*)_Dest, 17U, _Source);
+    internal static unsafe int CopyPhoneName(FixedText.PhoneName* _Dest, sbyte* _Source) => (int)Module1.strcpy_s((sbyte*)_Dest, 17U, _Source);
 
     /// <summary>
     /// Clears 30 pole and 30 zero entries, each two doubles and a flag, plus the byte at 1022.

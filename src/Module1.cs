@@ -396,11 +396,11 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void DestroyInputFile(std.ct* p0);
+        public static extern unsafe void DestroyInputFile(std.InputFileStream* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void DestroyOutputFile(std.cg* p0);
+        public static extern unsafe void DestroyOutputFile(std.OutputStringStream* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -423,71 +423,71 @@ using std;
         /// </summary>
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void SetStreamState(std.bz* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+        public static extern unsafe void SetStreamState(std.StreamBase* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void ClearStreamState(std.bz* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+        public static extern unsafe void ClearStreamState(std.StreamBase* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.bp* GetStreamBuffer(std.bz* p0);
+        public static extern unsafe std.StreamBuffer* GetStreamBuffer(std.StreamBase* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ap* WriteNumber(std.ap* p0, double p1);
+        public static extern unsafe std.OutputStream* WriteNumber(std.OutputStream* p0, double p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ap* WriteLineEnd(std.ap* p0);
+        public static extern unsafe std.OutputStream* WriteLineEnd(std.OutputStream* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.bj* ReadNumber(std.bj* p0, double* p1);
+        public static extern unsafe std.InputStream* ReadNumber(std.InputStream* p0, double* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ct* OpenInputFile(std.ct* p0, sbyte* p1, int p2, int p3, int p4);
+        public static extern unsafe std.InputFileStream* OpenInputFile(std.InputFileStream* p0, sbyte* p1, int p2, int p3, int p4);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void CloseInputFile(std.ct* p0);
+        public static extern unsafe void CloseInputFile(std.InputFileStream* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.cg* ConstructOutputFile(std.cg* p0, int p1, int p2);
+        public static extern unsafe std.OutputStringStream* ConstructOutputFile(std.OutputStringStream* p0, int p1, int p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void GetOutputText(std.cg* p0, std.MemoryBlock* p1);
+        public static extern unsafe void GetOutputText(std.OutputStringStream* p0, std.MemoryBlock* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe int PutBufferChar(std.bp* p0, sbyte p1);
+        public static extern unsafe int PutBufferChar(std.StreamBuffer* p0, sbyte p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void LockBuffer(std.bp* p0);
+        public static extern unsafe void LockBuffer(std.StreamBuffer* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe sbyte GetFillChar(std.bz* p0);
+        public static extern unsafe sbyte GetFillChar(std.StreamBase* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void UnlockBuffer(std.bp* p0);
+        public static extern unsafe void UnlockBuffer(std.StreamBuffer* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ap* GetTiedStream(std.bz* p0);
+        public static extern unsafe std.OutputStream* GetTiedStream(std.StreamBase* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void FlushOutput(std.ap* p0);
+        public static extern unsafe void FlushOutput(std.OutputStream* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe int PutBufferText(std.bp* p0, sbyte* p1, int p2);
+        public static extern unsafe int PutBufferText(std.StreamBuffer* p0, sbyte* p1, int p2);
 
         /// <summary>
         /// p1 is the destination capacity including the terminator. Too small a destination empties
@@ -532,7 +532,7 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ap* WriteBlock(std.ap* p0, std.MemoryBlock* p1);
+        public static extern unsafe std.OutputStream* WriteBlock(std.OutputStream* p0, std.MemoryBlock* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -540,7 +540,7 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void DestroyStringStream(std.ci* p0);
+        public static extern unsafe void DestroyStringStream(std.StringStream* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -560,15 +560,15 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ap* WriteNumber(std.ap* p0, int p1);
+        public static extern unsafe std.OutputStream* WriteNumber(std.OutputStream* p0, int p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ci* ConstructStringStream(std.ci* p0, int p1, int p2);
+        public static extern unsafe std.StringStream* ConstructStringStream(std.StringStream* p0, int p1, int p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* GetStreamText(std.ci* p0, std.MemoryBlock* p1);
+        public static extern unsafe std.MemoryBlock* GetStreamText(std.StringStream* p0, std.MemoryBlock* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -581,23 +581,23 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* ConstructVector(std.ds* p0, double* p1, double* p2);
+        public static extern unsafe std.Complex* ConstructComplex(std.Complex* p0, double* p1, double* p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* MultiplyAssign(std.ds* p0, std.ds* p1);
+        public static extern unsafe std.Complex* MultiplyAssign(std.Complex* p0, std.Complex* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* DivideAssign(std.ds* p0, std.ds* p1);
+        public static extern unsafe std.Complex* DivideAssign(std.Complex* p0, std.Complex* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* AssignVector(std.ds* p0, std.ds* p1);
+        public static extern unsafe std.Complex* AssignComplex(std.Complex* p0, std.Complex* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void DestroyVector(std.ds* p0);
+        public static extern unsafe void DestroyComplex(std.Complex* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -605,15 +605,15 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* MultiplyVectors(std.ds* p0, double* p1, std.ds* p2);
+        public static extern unsafe std.Complex* MultiplyComplex(std.Complex* p0, double* p1, std.Complex* p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.bj* ReadNumber(std.bj* p0, int* p1);
+        public static extern unsafe std.InputStream* ReadNumber(std.InputStream* p0, int* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.cg* ConstructOutputFile(std.cg* p0, std.MemoryBlock* p1, int p2, int p3);
+        public static extern unsafe std.OutputStringStream* ConstructOutputFile(std.OutputStringStream* p0, std.MemoryBlock* p1, int p2, int p3);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -683,11 +683,11 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* AddAssign(std.ds* p0, std.ds* p1);
+        public static extern unsafe std.Complex* AddAssign(std.Complex* p0, std.Complex* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* SubtractAssign(std.ds* p0, std.ds* p1);
+        public static extern unsafe std.Complex* SubtractAssign(std.Complex* p0, std.Complex* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -695,11 +695,11 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* AddVectors(std.ds* p0, std.ds* p1, std.ds* p2);
+        public static extern unsafe std.Complex* AddComplex(std.Complex* p0, std.Complex* p1, std.Complex* p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* NegateVector(std.ds* p0, std.ds* p1);
+        public static extern unsafe std.Complex* NegateComplex(std.Complex* p0, std.Complex* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -707,20 +707,20 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void DestroyFileStream(std.cr* p0);
+        public static extern unsafe void DestroyFileStream(std.FileStream* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.cr* OpenFileStream(std.cr* p0, sbyte* p1, int p2, int p3, int p4);
+        public static extern unsafe std.FileStream* OpenFileStream(std.FileStream* p0, sbyte* p1, int p2, int p3, int p4);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
-        public static extern unsafe bool IsFileStreamOpen(std.cr* p0);
+        public static extern unsafe bool IsFileStreamOpen(std.FileStream* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void CloseFileStream(std.cr* p0);
+        public static extern unsafe void CloseFileStream(std.FileStream* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -728,19 +728,19 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.bj* ReadBlock(std.bj* p0, std.MemoryBlock* p1);
+        public static extern unsafe std.InputStream* ReadBlock(std.InputStream* p0, std.MemoryBlock* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* SubtractVectors(std.ds* p0, std.ds* p1, std.ds* p2);
+        public static extern unsafe std.Complex* SubtractComplex(std.Complex* p0, std.Complex* p1, std.Complex* p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* DivideVectors(std.ds* p0, std.ds* p1);
+        public static extern unsafe std.Complex* DivideComplex(std.Complex* p0, std.Complex* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* MultiplyVectors(std.ds* p0, std.ds* p1, std.ds* p2);
+        public static extern unsafe std.Complex* MultiplyComplex(std.Complex* p0, std.Complex* p1, std.Complex* p2);
 
         /// <summary>
         /// Release the context first, with wglMakeCurrent(null, null) on the thread where it is
@@ -884,7 +884,7 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* DivideVectors(std.ds* p0, std.ds* p1, std.ds* p2);
+        public static extern unsafe std.Complex* DivideComplex(std.Complex* p0, std.Complex* p1, std.Complex* p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -954,11 +954,11 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe double DrawNormalSample(std.cn* p0);
+        public static extern unsafe double DrawNormalSample(std.NormalDistribution* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe double GetDistributionSpread(std.cn* p0);
+        public static extern unsafe double GetDistributionSpread(std.NormalDistribution* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -1180,39 +1180,39 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* MultiplyAssign(std.ds* p0, double* p1);
+        public static extern unsafe std.Complex* MultiplyAssign(std.Complex* p0, double* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* DivideAssign(std.ds* p0, double* p1);
+        public static extern unsafe std.Complex* DivideAssign(std.Complex* p0, double* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* SubtractVectors(std.ds* p0, double* p1, std.ds* p2);
+        public static extern unsafe std.Complex* SubtractComplex(std.Complex* p0, double* p1, std.Complex* p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* SquareRootVector(std.ds* p0, std.ds* p1);
+        public static extern unsafe std.Complex* ComplexSquareRoot(std.Complex* p0, std.Complex* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* AddVectors(std.ds* p0, double* p1, std.ds* p2);
+        public static extern unsafe std.Complex* AddComplex(std.Complex* p0, double* p1, std.Complex* p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* AddVectors(std.ds* p0, std.ds* p1, double* p2);
+        public static extern unsafe std.Complex* AddComplex(std.Complex* p0, std.Complex* p1, double* p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* ExponentVector(std.ds* p0, std.ds* p1);
+        public static extern unsafe std.Complex* ComplexExponent(std.Complex* p0, std.Complex* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* MultiplyVectors(std.ds* p0, std.ds* p1, double* p2);
+        public static extern unsafe std.Complex* MultiplyComplex(std.Complex* p0, std.Complex* p1, double* p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.ds* AbsoluteVector(std.ds* p0, std.ds* p1);
+        public static extern unsafe std.Complex* ComplexAbsolute(std.Complex* p0, std.Complex* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]

@@ -25,7 +25,7 @@ internal struct tWAVEFORMATEX { }
 internal struct tagPIXELFORMATDESCRIPTOR { }
 internal struct tagTEXTMETRICW { }
 internal struct wavehdr_tag { }
-internal struct fj { }
+internal struct RealSignal { }
 internal struct _EXCEPTION_POINTERS { }
 
 internal enum DDCRET { DDC_SUCCESS, DDC_INVALID_CALL, DDC_FILE_ERROR }
@@ -38,17 +38,17 @@ namespace k
   internal struct Progress { internal enum State { } }
 }
 
-namespace j
+namespace FixedText
 {
   /// <summary> A name of 32 bytes, null-terminated; e0 is its first character. </summary>
   [StructLayout(LayoutKind.Sequential, Size = 32)]
-  internal struct en { internal sbyte e0; }
+  internal struct Name { internal sbyte e0; }
 
   /// <summary> A unit of 16 bytes, null-terminated. </summary>
   [StructLayout(LayoutKind.Sequential, Size = 16)]
-  internal struct mv { internal sbyte e0; }
+  internal struct Unit { internal sbyte e0; }
 
   /// <summary> A phone name of 17 bytes, null-terminated. </summary>
   [StructLayout(LayoutKind.Sequential, Size = 17)]
-  internal struct pd { internal sbyte e0; }
+  internal struct PhoneName { internal sbyte e0; }
 }

@@ -34,7 +34,7 @@ internal struct TractParam
     [FieldOffset(8)] internal double min;
     [FieldOffset(16)] internal double max;
     [FieldOffset(24)] internal double neutral;
-    [FieldOffset(40)] internal j.en name;
+    [FieldOffset(40)] internal FixedText.Name name;
 }
 
 /// <summary>

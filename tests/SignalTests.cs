@@ -153,7 +153,7 @@ public class SignalTests
         int* buffer = stackalloc int[2];
         buffer[0] = 4;
         int index = -4;
-        Module1.WrapIndex((fj*)buffer, &index);
+        Module1.WrapIndex((RealSignal*)buffer, &index);
         Assert.Equal(0, index);
     }
 

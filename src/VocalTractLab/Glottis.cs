@@ -76,7 +76,7 @@ namespace VocalTractLab
         [FieldOffset(8)] public double minimum;
         [FieldOffset(16)] public double maximum;
         [FieldOffset(24)] public double restValue;
-        [FieldOffset(32)] internal j.en name;
-        [FieldOffset(64)] internal j.mv unit;
+        [FieldOffset(32)] internal FixedText.Name name;
+        [FieldOffset(64)] internal FixedText.Unit unit;
     }
 }

@@ -127,28 +127,28 @@ namespace std
 
 namespace std
 {
-  // Pointer targets of the 32-bit container code (Module1.WaveFilesAndVectors, Module1.VectorElements); like the structs above
-  // they have no fields and are read at fixed byte offsets.
-  internal struct ap { }
-  internal struct bj { }
+  // Pointer targets of the native entry points and of the 32-bit container code; like the structs
+  // above they have no fields and are read at fixed byte offsets.
+  internal struct OutputStream { }
+  internal struct InputStream { }
   internal struct bk { }
-  internal struct bp { }
+  internal struct StreamBuffer { }
   internal struct bv { }
-  internal struct bz { }
+  internal struct StreamBase { }
   internal struct ca { }
-  internal struct cg { }
+  internal struct OutputStringStream { }
   internal struct ch { }
-  internal struct ci { }
-  internal struct cn { }
-  internal struct cr { }
-  internal struct ct { }
-  internal struct ds { }
+  internal struct StringStream { }
+  internal struct NormalDistribution { }
+  internal struct FileStream { }
+  internal struct InputFileStream { }
+  internal struct Complex { }
   internal struct exception { }
-  internal struct fk { }
+  internal struct DoubleVector { }
   internal struct hb { }
   internal struct ios_base { }
-  internal struct lb { }
-  internal struct lf { }
+  internal struct DoubleAllocator { }
+  internal struct DoubleVectorIterator { }
   internal struct NoteVector { }
   internal struct PhoneDescVector { }
   internal struct TrackEntryVector { }
