@@ -43,13 +43,13 @@ internal partial class Module1
         ((double*)dest)[1] = ((double*)source)[1];
     }
 
-    internal static unsafe void InitMemoryBlock(std.MemoryBlock* block) => ConstructMemoryBlock(block);
+    internal static unsafe void InitString(std.NativeString* block) => ConstructString(block);
 
-    /// <summary> Destroys the eight 28-byte blocks of a 280-byte note, from byte 56 on. </summary>
+    /// <summary> Destroys the eight 28-byte strings of a 280-byte note, from byte 56 on. </summary>
     internal static unsafe void DestroyNote(Note* note)
     {
         for (int offset = 56; offset < 280; offset += 28)
-            DestroyMemoryBlock((std.MemoryBlock*)((nint)note + offset));
+            DestroyString((std.NativeString*)((nint)note + offset));
     }
 
     /// <summary> Gives the signal two new arrays of length doubles at 4 and 8, the length at 0. </summary>

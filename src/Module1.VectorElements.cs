@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
   /// <summary>
-  /// Builds a checked iterator over a track array of 28-byte blocks. _Ptr must lie within the
+  /// Builds a checked iterator over a track array of 28-byte strings. _Ptr must lie within the
   /// container's [first, last] range at offsets 4 and 8; one past the end is allowed. The owner
   /// slot is cleared first, so a failed check leaves no owner recorded.
   /// </summary>
-  internal static unsafe std.VectorIterator* CreateVectorIterator(std.VectorIterator* iterator, std.MemoryBlock* _Ptr, std._Container_base* _Pvector)
+  internal static unsafe std.VectorIterator* CreateVectorIterator(std.VectorIterator* iterator, std.NativeString* _Ptr, std._Container_base* _Pvector)
   {
     *(int*) iterator = 0;
     // The comparisons are unsigned 32-bit, so addresses above 2 GB still order correctly.
@@ -97,15 +97,15 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Same ascending copy for 28-byte track blocks, using AssignToBlock per element.
+  /// Same ascending copy for 28-byte track strings, using AssignString per element.
   /// </summary>
-  internal static unsafe std.MemoryBlock* CopyTracksForward(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.MemoryBlock* _Dest)
+  internal static unsafe std.NativeString* CopyTracksForward(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest)
   {
-    std.MemoryBlock* end = (std.MemoryBlock*) (((long) _Last - (long) _First) / 28L * 28L + (long) _Dest);
-    for (std.MemoryBlock* current = _First; current != _Last; current += 28 / sizeof (std.MemoryBlock))
+    std.NativeString* end = (std.NativeString*) (((long) _Last - (long) _First) / 28L * 28L + (long) _Dest);
+    for (std.NativeString* current = _First; current != _Last; current += 28 / sizeof (std.NativeString))
     {
       int offset = (int) ((long) _Dest - (long) _First);
-      Module1.AssignToBlock((std.MemoryBlock*) ((long) offset + (long) current), current);
+      Module1.AssignString((std.NativeString*) ((long) offset + (long) current), current);
     }
     return end;
   }
@@ -144,7 +144,7 @@ internal partial class Module1
   internal static unsafe void DestroyPhoneDescs(Song.PhoneDesc* _First, Song.PhoneDesc* _Last, std.PhoneAllocator* _Al)
   {
     for (Song.PhoneDesc* phoneDesc = _First; phoneDesc != _Last; phoneDesc += 152 / sizeof (Song.PhoneDesc))
-      Module1.DestroyMemoryBlock((std.MemoryBlock*) phoneDesc);
+      Module1.DestroyString((std.NativeString*) phoneDesc);
   }
 
   internal static unsafe void FillPhoneDescs(Song.PhoneDesc* _First, Song.PhoneDesc* _Last, Song.PhoneDesc* _Val)
@@ -164,26 +164,27 @@ internal partial class Module1
     return start;
   }
 
-  internal static unsafe void DestroyTracks(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.TrackAllocator* _Al)
+  internal static unsafe void DestroyTracks(std.NativeString* _First, std.NativeString* _Last, std.TrackAllocator* _Al)
   {
-    for (std.MemoryBlock* block = _First; block != _Last; block += 28 / sizeof (std.MemoryBlock))
-      Module1.DestroyMemoryBlock(block);
+    for (std.NativeString* block = _First; block != _Last; block += 28 / sizeof (std.NativeString))
+      Module1.DestroyString(block);
   }
 
-  internal static unsafe void FillTracks(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.MemoryBlock* _Val)
+  internal static unsafe void FillTracks(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Val)
   {
-    for (std.MemoryBlock* target = _First; target != _Last; target += 28 / sizeof (std.MemoryBlock))
-      Module1.AssignToBlock(target, _Val);
+    for (std.NativeString* target = _First; target != _Last; target += 28 / sizeof (std.NativeString))
+      Module1.AssignString(target, _Val);
   }
 
   /// <summary>
-  /// Backward pass over 28-byte blocks, with AssignToBlock per element as in the forward track copy.
+  /// Backward pass over 28-byte strings, with AssignString per element as in the forward track
+  /// copy.
   /// </summary>
-  internal static unsafe std.MemoryBlock* CopyTracksBackward(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.MemoryBlock* _Dest)
+  internal static unsafe std.NativeString* CopyTracksBackward(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest)
   {
-    std.MemoryBlock* start = (std.MemoryBlock*) ((long) _Dest - ((long) _Last - (long) _First) / 28L * 28L);
-    for (std.MemoryBlock* current = _Last; current != _First; Module1.AssignToBlock((std.MemoryBlock*) ((long) (int) ((long) _Dest - (long) _Last) + (long) current), current))
-      current -= 28 / sizeof (std.MemoryBlock);
+    std.NativeString* start = (std.NativeString*) ((long) _Dest - ((long) _Last - (long) _First) / 28L * 28L);
+    for (std.NativeString* current = _Last; current != _First; Module1.AssignString((std.NativeString*) ((long) (int) ((long) _Dest - (long) _Last) + (long) current), current))
+      current -= 28 / sizeof (std.NativeString);
     return start;
   }
 
@@ -245,28 +246,28 @@ internal partial class Module1
     return end;
   }
 
-  internal static unsafe std.MemoryBlock* GetTrackPointer(std.MemoryBlock** _It)
+  internal static unsafe std.NativeString* GetTrackPointer(std.NativeString** _It)
   {
-    return (std.MemoryBlock*) *(int*) _It;
+    return (std.NativeString*) *(int*) _It;
   }
 
-  internal static unsafe std.random_access_iterator_tag* PassRandomAccessTagTrack(std.random_access_iterator_tag* tag, std.MemoryBlock** first, std.MemoryBlock** last)
+  internal static unsafe std.random_access_iterator_tag* PassRandomAccessTagTrack(std.random_access_iterator_tag* tag, std.NativeString** first, std.NativeString** last)
   {
     return tag;
   }
 
-  internal static unsafe std._Nonscalar_ptr_iterator_tag MakeNonscalarTagTrack(std.MemoryBlock** first, std.MemoryBlock** last)
+  internal static unsafe std._Nonscalar_ptr_iterator_tag MakeNonscalarTagTrack(std.NativeString** first, std.NativeString** last)
   {
     return new std._Nonscalar_ptr_iterator_tag();
   }
 
-  internal static unsafe std.MemoryBlock* CopyTracksUnchecked(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.MemoryBlock* _Dest, std.random_access_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeCategory)
+  internal static unsafe std.NativeString* CopyTracksUnchecked(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest, std.random_access_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeCategory)
   {
-    std.MemoryBlock* end = (std.MemoryBlock*) (((long) _Last - (long) _First) / 28L * 28L + (long) _Dest);
-    for (std.MemoryBlock* current = _First; current != _Last; current += 28 / sizeof (std.MemoryBlock))
+    std.NativeString* end = (std.NativeString*) (((long) _Last - (long) _First) / 28L * 28L + (long) _Dest);
+    for (std.NativeString* current = _First; current != _Last; current += 28 / sizeof (std.NativeString))
     {
       int offset = (int) ((long) _Dest - (long) _First);
-      Module1.AssignToBlock((std.MemoryBlock*) ((long) offset + (long) current), current);
+      Module1.AssignString((std.NativeString*) ((long) offset + (long) current), current);
     }
     return end;
   }
@@ -306,7 +307,7 @@ internal partial class Module1
   internal static unsafe void DestroyPhoneDescs(Song.PhoneDesc* _First, Song.PhoneDesc* _Last, std.PhoneAllocator* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
   {
     for (; _First != _Last; _First += 152 / sizeof (Song.PhoneDesc))
-      Module1.DestroyMemoryBlock((std.MemoryBlock*) _First);
+      Module1.DestroyString((std.NativeString*) _First);
   }
 
   internal static unsafe void FillPhoneDescsUnchecked(Song.PhoneDesc* _First, Song.PhoneDesc* _Last, Song.PhoneDesc* _Val)
@@ -328,31 +329,31 @@ internal partial class Module1
     return start;
   }
 
-  internal static unsafe void DestroyTracks(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.TrackAllocator* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
+  internal static unsafe void DestroyTracks(std.NativeString* _First, std.NativeString* _Last, std.TrackAllocator* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
   {
-    for (; _First != _Last; _First += 28 / sizeof (std.MemoryBlock))
-      Module1.DestroyMemoryBlock(_First);
+    for (; _First != _Last; _First += 28 / sizeof (std.NativeString))
+      Module1.DestroyString(_First);
   }
 
-  internal static unsafe void FillTracksUnchecked(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.MemoryBlock* _Val)
+  internal static unsafe void FillTracksUnchecked(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Val)
   {
-    for (; _First != _Last; _First += 28 / sizeof (std.MemoryBlock))
-      Module1.AssignToBlock(_First, _Val);
+    for (; _First != _Last; _First += 28 / sizeof (std.NativeString))
+      Module1.AssignString(_First, _Val);
   }
 
-  internal static unsafe std._Swap_move_tag MakeSwapMoveTag(std.MemoryBlock** first)
+  internal static unsafe std._Swap_move_tag MakeSwapMoveTag(std.NativeString** first)
   {
     return new std._Swap_move_tag();
   }
 
   /// <summary>
-  /// Backward pass over track blocks using AssignToBlock, which SwapTracks also uses.
+  /// Backward pass over track strings using AssignString, which SwapTracks also uses.
   /// </summary>
-  internal static unsafe std.MemoryBlock* MoveTracksBackward(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.MemoryBlock* _Dest, std.random_access_iterator_tag iteratorCategory, std._Swap_move_tag _Move_cat, std._Range_checked_iterator_tag rangeCategory)
+  internal static unsafe std.NativeString* MoveTracksBackward(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest, std.random_access_iterator_tag iteratorCategory, std._Swap_move_tag _Move_cat, std._Range_checked_iterator_tag rangeCategory)
   {
-    std.MemoryBlock* start = (std.MemoryBlock*) ((long) _Dest - ((long) _Last - (long) _First) / 28L * 28L);
-    for (std.MemoryBlock* current = _Last; current != _First; Module1.AssignToBlock((std.MemoryBlock*) ((long) (int) ((long) _Dest - (long) _Last) + (long) current), current))
-      current -= 28 / sizeof (std.MemoryBlock);
+    std.NativeString* start = (std.NativeString*) ((long) _Dest - ((long) _Last - (long) _First) / 28L * 28L);
+    for (std.NativeString* current = _Last; current != _First; Module1.AssignString((std.NativeString*) ((long) (int) ((long) _Dest - (long) _Last) + (long) current), current))
+      current -= 28 / sizeof (std.NativeString);
     return start;
   }
 
@@ -367,42 +368,42 @@ internal partial class Module1
     for (int offset = 16; offset <= 48; offset += 8)
       *(double*) ((IntPtr) target + offset) = *(double*) ((IntPtr) source + offset);
 
-    // The byte offset from target to source is the same for every embedded block, so block +
-    // distance is the matching source block.
+    // The byte offset from target to source is the same for every embedded string, so block +
+    // distance is the matching source string.
     int distance = (int) ((long) source - (long) target);
 
-    // Eight 28-byte blocks in three runs. Three start at 56 (ending 140), two at 140 (ending 196)
+    // Eight 28-byte strings in three runs. Three start at 56 (ending 140), two at 140 (ending 196)
     // and three at 196 (ending 280, the note size).
-    std.MemoryBlock* block = (std.MemoryBlock*) ((IntPtr) target + 56);
+    std.NativeString* block = (std.NativeString*) ((IntPtr) target + 56);
     for (uint remaining = 3U; remaining > 0U; remaining--)
     {
-      Module1.AssignToBlock(block, (std.MemoryBlock*) ((long) block + distance));
-      block = (std.MemoryBlock*) ((IntPtr) block + 28);
+      Module1.AssignString(block, (std.NativeString*) ((long) block + distance));
+      block = (std.NativeString*) ((IntPtr) block + 28);
     }
 
-    block = (std.MemoryBlock*) ((IntPtr) target + 140);
+    block = (std.NativeString*) ((IntPtr) target + 140);
     for (uint remaining = 2U; remaining > 0U; remaining--)
     {
-      Module1.AssignToBlock(block, (std.MemoryBlock*) ((long) block + distance));
-      block = (std.MemoryBlock*) ((IntPtr) block + 28);
+      Module1.AssignString(block, (std.NativeString*) ((long) block + distance));
+      block = (std.NativeString*) ((IntPtr) block + 28);
     }
 
-    block = (std.MemoryBlock*) ((IntPtr) target + 196);
+    block = (std.NativeString*) ((IntPtr) target + 196);
     for (uint remaining = 3U; remaining > 0U; remaining--)
     {
-      Module1.AssignToBlock(block, (std.MemoryBlock*) ((long) block + distance));
-      block = (std.MemoryBlock*) ((IntPtr) block + 28);
+      Module1.AssignString(block, (std.NativeString*) ((long) block + distance));
+      block = (std.NativeString*) ((IntPtr) block + 28);
     }
     return target;
   }
 
   /// <summary>
-  /// Copies one 152-byte phone description. The leading block goes through AssignToBlock and the
+  /// Copies one 152-byte phone description. The leading string goes through AssignString and the
   /// rest are plain field copies. Single bytes sit at 48, 80 and 112; their padding bytes are not copied.
   /// </summary>
   internal static unsafe Song.PhoneDesc* CopyPhoneDesc(Song.PhoneDesc* target, Song.PhoneDesc* source)
   {
-    Module1.AssignToBlock((std.MemoryBlock*) target, (std.MemoryBlock*) source);
+    Module1.AssignString((std.NativeString*) target, (std.NativeString*) source);
     *(double*) ((IntPtr) target + 32) = *(double*) ((IntPtr) source + 32);
     *(double*) ((IntPtr) target + 40) = *(double*) ((IntPtr) source + 40);
     *(sbyte*) ((IntPtr) target + 48) = *(sbyte*) ((IntPtr) source + 48);
@@ -473,21 +474,21 @@ internal partial class Module1
 
   internal static unsafe void DestroyPhoneDescAt(std.PhoneAllocator* allocator, Song.PhoneDesc* _Ptr)
   {
-    Module1.DestroyMemoryBlock((std.MemoryBlock*) _Ptr);
+    Module1.DestroyString((std.NativeString*) _Ptr);
   }
 
   /// <summary>
-  /// Same construct-or-release pattern using ConstructMemoryBlock on 28-byte blocks.
+  /// Same construct-or-release pattern using ConstructString on 28-byte strings.
   /// </summary>
-  internal static unsafe void ConstructTrack(std.TrackAllocator* allocator, std.MemoryBlock* _Ptr, std.MemoryBlock* _Val)
+  internal static unsafe void ConstructTrack(std.TrackAllocator* allocator, std.NativeString* _Ptr, std.NativeString* _Val)
   {
     void* ptr = (void*) _Ptr;
-    std.MemoryBlock* blockPtr = _Ptr;
+    std.NativeString* blockPtr = _Ptr;
     bool constructed = false;
     try
     {
       if (_Ptr != null)
-        Module1.ConstructMemoryBlock(_Ptr, _Val);
+        Module1.ConstructString(_Ptr, _Val);
       constructed = true;
     }
     finally
@@ -497,9 +498,9 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe void DestroyTrackAt(std.TrackAllocator* allocator, std.MemoryBlock* _Ptr)
+  internal static unsafe void DestroyTrackAt(std.TrackAllocator* allocator, std.NativeString* _Ptr)
   {
-    Module1.DestroyMemoryBlock(_Ptr);
+    Module1.DestroyString(_Ptr);
   }
 
   internal static unsafe Note* GetNotePointer(Note** _It, std._Unchanged_checked_iterator_base_type_tag baseCategory)
@@ -536,17 +537,17 @@ internal partial class Module1
     return _Dest;
   }
 
-  internal static unsafe std.MemoryBlock* GetTrackPointer(std.MemoryBlock** _It, std._Unchanged_checked_iterator_base_type_tag baseCategory)
+  internal static unsafe std.NativeString* GetTrackPointer(std.NativeString** _It, std._Unchanged_checked_iterator_base_type_tag baseCategory)
   {
-    return (std.MemoryBlock*) *(int*) _It;
+    return (std.NativeString*) *(int*) _It;
   }
 
-  internal static unsafe std.MemoryBlock* UninitCopyTracks(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.MemoryBlock* _Dest, std.forward_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeCategory)
+  internal static unsafe std.NativeString* UninitCopyTracks(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest, std.forward_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeCategory)
   {
-    for (; _First != _Last; _First += 28 / sizeof (std.MemoryBlock))
+    for (; _First != _Last; _First += 28 / sizeof (std.NativeString))
     {
-      Module1.AssignToBlock(_Dest, _First);
-      _Dest += 28 / sizeof (std.MemoryBlock);
+      Module1.AssignString(_Dest, _First);
+      _Dest += 28 / sizeof (std.NativeString);
     }
     return _Dest;
   }
@@ -568,16 +569,16 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Walks both ranges down in step and calls AssignToBlock on each pair. It returns the lowest
+  /// Walks both ranges down in step and calls AssignString on each pair. It returns the lowest
   /// destination written.
   /// </summary>
-  internal static unsafe std.MemoryBlock* CopyTracksBackwardUnchecked(std.MemoryBlock* _First, std.MemoryBlock* _Last, std.MemoryBlock* _Dest, std.forward_iterator_tag iteratorCategory, std._Swap_move_tag moveCategory, std._Range_checked_iterator_tag rangeCategory)
+  internal static unsafe std.NativeString* CopyTracksBackwardUnchecked(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest, std.forward_iterator_tag iteratorCategory, std._Swap_move_tag moveCategory, std._Range_checked_iterator_tag rangeCategory)
   {
-    // The decrements run before AssignToBlock, so it sees the element just below the previous end.
-    for (; _Last != _First; Module1.AssignToBlock(_Dest, _Last))
+    // The decrements run before AssignString, so it sees the element just below the previous end.
+    for (; _Last != _First; Module1.AssignString(_Dest, _Last))
     {
-      _Last -= 28 / sizeof (std.MemoryBlock);
-      _Dest -= 28 / sizeof (std.MemoryBlock);
+      _Last -= 28 / sizeof (std.NativeString);
+      _Dest -= 28 / sizeof (std.NativeString);
     }
     return _Dest;
   }
@@ -628,18 +629,18 @@ internal partial class Module1
 
   internal static unsafe void DestroyPhoneDescInPlace(Song.PhoneDesc* _Ptr)
   {
-    Module1.DestroyMemoryBlock((std.MemoryBlock*) _Ptr);
+    Module1.DestroyString((std.NativeString*) _Ptr);
   }
 
-  internal static unsafe void ConstructTrackInPlace(std.MemoryBlock* _Ptr, std.MemoryBlock* _Val)
+  internal static unsafe void ConstructTrackInPlace(std.NativeString* _Ptr, std.NativeString* _Val)
   {
     void* ptr = (void*) _Ptr;
-    std.MemoryBlock* blockPtr = _Ptr;
+    std.NativeString* blockPtr = _Ptr;
     bool constructed = false;
     try
     {
       if (_Ptr != null)
-        Module1.ConstructMemoryBlock(_Ptr, _Val);
+        Module1.ConstructString(_Ptr, _Val);
       constructed = true;
     }
     finally
@@ -649,9 +650,9 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe void DestroyTrackInPlace(std.MemoryBlock* _Ptr)
+  internal static unsafe void DestroyTrackInPlace(std.NativeString* _Ptr)
   {
-    Module1.DestroyMemoryBlock(_Ptr);
+    Module1.DestroyString(_Ptr);
   }
 
   /// <summary>
@@ -668,15 +669,15 @@ internal partial class Module1
 
   internal static unsafe void* DeletePhoneDesc(Song.PhoneDesc* phoneDesc, uint flags)
   {
-    Module1.DestroyMemoryBlock((std.MemoryBlock*) phoneDesc);
+    Module1.DestroyString((std.NativeString*) phoneDesc);
     if (((int) flags & 1) != 0)
       Module1.delete((void*) phoneDesc);
     return (void*) phoneDesc;
   }
 
-  internal static unsafe void* DeleteTrack(std.MemoryBlock* block, uint flags)
+  internal static unsafe void* DeleteTrack(std.NativeString* block, uint flags)
   {
-    Module1.DestroyMemoryBlock(block);
+    Module1.DestroyString(block);
     if (((int) flags & 1) != 0)
       Module1.delete((void*) block);
     return (void*) block;
@@ -708,9 +709,9 @@ internal partial class Module1
     return _Dest;
   }
 
-  internal static unsafe void SwapTracks(std.MemoryBlock* _Left, std.MemoryBlock* _Right)
+  internal static unsafe void SwapTracks(std.NativeString* _Left, std.NativeString* _Right)
   {
-    Module1.AssignToBlock(_Left, _Right);
+    Module1.AssignString(_Left, _Right);
   }
 
   /// <summary>

@@ -421,16 +421,16 @@ internal partial class Module1
         ClearNoteVector((std.NoteVector*)song);
     }
     /// <summary>
-    /// PhoneDesc begins with a MemoryBlock, which is all this initializes.
+    /// PhoneDesc begins with a NativeString, which is all this initializes.
     /// </summary>
     internal static unsafe Song.PhoneDesc *InitPhoneDesc(Song.PhoneDesc *phone)
     {        
-        InitMemoryBlock((std.MemoryBlock*)phone);
+        InitString((std.NativeString*)phone);
         return phone;
     }
     internal static unsafe void DestroyPhoneDesc(Song.PhoneDesc* phone)
     {             
-        DestroyMemoryBlock((std.MemoryBlock*)phone);
+        DestroyString((std.NativeString*)phone);
     }
     internal static unsafe std.NoteVector* InitNoteVector(std.NoteVector* notes)
     {
@@ -540,14 +540,14 @@ internal partial class Module1
         }
         return result;
     }
-    internal static unsafe std.MemoryBlock *GetTrackEntryAt(std.TrackEntryVector *tracks, uint _Pos)
+    internal static unsafe std.NativeString *GetTrackEntryAt(std.TrackEntryVector *tracks, uint _Pos)
     {        
         uint num = *(uint*)((uint)tracks + 4u);
         if (num == 0 || _Pos >= (*(uint*)((uint)tracks + 8u) - num) / 28u)
         {
             _invalid_parameter_noinfo();
         }
-        return (std.MemoryBlock*)((int)(_Pos * 28u) + *(int*)((uint)tracks + 4u));
+        return (std.NativeString*)((int)(_Pos * 28u) + *(int*)((uint)tracks + 4u));
     }
     /// <summary>
     /// Capacity measures to offset 12, the end of storage, not to the last element.
@@ -745,9 +745,9 @@ internal partial class Module1
             {
                 do
                 {
-                    // Each PhoneDesc is destroyed as a MemoryBlock, so one begins every 152-byte
+                    // Each PhoneDesc is destroyed as a NativeString, so one begins every 152-byte
                     // element.
-                    DestroyMemoryBlock((std.MemoryBlock*)ptr2);
+                    DestroyString((std.NativeString*)ptr2);
                     ptr2 = (Song.PhoneDesc*)((uint)ptr2 + 152u);
                 }
                 while (ptr2 != ptr3);
@@ -787,7 +787,7 @@ internal partial class Module1
     }
     internal static unsafe std.TrackEntryIterator* TrackEntryVectorBegin(std.TrackEntryVector* tracks, std.TrackEntryIterator* iterator)
     {
-        std.MemoryBlock* ptr = (std.MemoryBlock*)(*(int*)((uint)tracks + 4u));
+        std.NativeString* ptr = (std.NativeString*)(*(int*)((uint)tracks + 4u));
         *(int*)iterator = 0;
         if (!((uint)ptr <= *(uint*)((uint)tracks + 8u)))
         {
@@ -799,7 +799,7 @@ internal partial class Module1
     }
     internal static unsafe std.TrackEntryIterator* TrackEntryVectorEnd(std.TrackEntryVector* tracks, std.TrackEntryIterator* iterator)
     {
-        std.MemoryBlock* ptr = (std.MemoryBlock*)(*(int*)((uint)tracks + 8u));
+        std.NativeString* ptr = (std.NativeString*)(*(int*)((uint)tracks + 8u));
         *(int*)iterator = 0;
         if (!((uint)(*(int*)((uint)tracks + 4u)) <= (uint)ptr))
         {
@@ -815,7 +815,7 @@ internal partial class Module1
         *(int*)((uint)tracks + 4u) = 0;
         *(int*)((uint)tracks + 8u) = 0;
         *(int*)((uint)tracks + 12u) = 0;
-        std.MemoryBlock* ptr = (std.MemoryBlock*)0;
+        std.NativeString* ptr = (std.NativeString*)0;
         bool isAlloced = false;
         uint capacity = _Capacity;
         if (capacity > 0)
@@ -826,7 +826,7 @@ internal partial class Module1
             {
                 ThrowTrackEntryVectorTooLong();
             }
-            ptr = (std.MemoryBlock*) AllocateTrackEntries((std.TrackAllocator*)tracks, capacity);
+            ptr = (std.NativeString*) AllocateTrackEntries((std.TrackAllocator*)tracks, capacity);
             *(int*)((uint)tracks + 4u) = (int)ptr;
             *(int*)((uint)tracks + 8u) = (int)ptr;
             *(int*)((uint)tracks + 12u) = (int)(*(int*)((uint)tracks + 4u) + capacity * 28u);
@@ -836,17 +836,17 @@ internal partial class Module1
     }
     internal static unsafe void FreeTrackEntryVectorStorage(std.TrackEntryVector* tracks)
     {
-        std.MemoryBlock* ptr = (std.MemoryBlock*)(*(int*)((uint)tracks + 4u));
+        std.NativeString* ptr = (std.NativeString*)(*(int*)((uint)tracks + 4u));
         if (ptr != null)
         {
-            std.MemoryBlock* ptr2 = ptr;
-            std.MemoryBlock* ptr3 = (std.MemoryBlock*)(*(int*)((uint)tracks + 8u));
+            std.NativeString* ptr2 = ptr;
+            std.NativeString* ptr3 = (std.NativeString*)(*(int*)((uint)tracks + 8u));
             if (ptr2 != ptr3)
             {
                 do
                 {
-                    DestroyMemoryBlock(ptr2);
-                    ptr2 = (std.MemoryBlock*)((uint)ptr2 + 28u);
+                    DestroyString(ptr2);
+                    ptr2 = (std.NativeString*)((uint)ptr2 + 28u);
                 }
                 while (ptr2 != ptr3);
             }
@@ -905,7 +905,7 @@ internal partial class Module1
             Song.PhoneDesc* ptr = _First;
             do
             {
-                DestroyMemoryBlock((std.MemoryBlock*)ptr);
+                DestroyString((std.NativeString*)ptr);
                 ptr = (Song.PhoneDesc*)((uint)ptr + 152u);
             }
             while (ptr != _Last);
@@ -919,20 +919,20 @@ internal partial class Module1
     {
         return 153391689u;
     }
-    internal static unsafe void DestroyTrackEntryRange(std.TrackEntryVector *tracks, std.MemoryBlock *_First, std.MemoryBlock *_Last)
+    internal static unsafe void DestroyTrackEntryRange(std.TrackEntryVector *tracks, std.NativeString *_First, std.NativeString *_Last)
     {
         if (_First != _Last)
         {
-            std.MemoryBlock* ptr = _First;
+            std.NativeString* ptr = _First;
             do
             {
-                DestroyMemoryBlock(ptr);
-                ptr = (std.MemoryBlock*)((uint)ptr + 28u);
+                DestroyString(ptr);
+                ptr = (std.NativeString*)((uint)ptr + 28u);
             }
             while (ptr != _Last);
         }
     }
-    internal static unsafe void DeallocateTrackEntries(std.TrackAllocator *allocator, std.MemoryBlock *_Ptr, uint count)
+    internal static unsafe void DeallocateTrackEntries(std.TrackAllocator *allocator, std.NativeString *_Ptr, uint count)
     {
         delete((void*) _Ptr);
     }
@@ -1004,7 +1004,7 @@ internal partial class Module1
         }
         return *(int*)((uint)iterator + 4u) != *(int*)((uint)_Right + 4u);
     }
-    internal static unsafe std.TrackEntryIterator *CreateTrackEntryIterator(std.TrackEntryIterator *iterator, std.MemoryBlock *_Ptr, std._Container_base *_Pvector)
+    internal static unsafe std.TrackEntryIterator *CreateTrackEntryIterator(std.TrackEntryIterator *iterator, std.NativeString *_Ptr, std._Container_base *_Pvector)
     {
         *(int*)iterator = 0;
         if (_Pvector == null || (uint)(*(int*)((uint)_Pvector + 4u)) > (uint)_Ptr || !((uint)_Ptr <= *(uint*)((uint)_Pvector + 8u)))

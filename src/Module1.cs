@@ -163,19 +163,19 @@ using std;
         /// </summary>
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* ConstructMemoryBlock(std.MemoryBlock* p0, std.MemoryBlock* p1);
+        public static extern unsafe std.NativeString* ConstructString(std.NativeString* p0, std.NativeString* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* ConstructMemoryBlock(std.MemoryBlock* p0, sbyte* p1);
+        public static extern unsafe std.NativeString* ConstructString(std.NativeString* p0, sbyte* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void DestroyMemoryBlock(std.MemoryBlock* p0);
+        public static extern unsafe void DestroyString(std.NativeString* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe sbyte* GetBlockText(std.MemoryBlock* p0);
+        public static extern unsafe sbyte* GetStringText(std.NativeString* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -404,19 +404,19 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* ConstructMemoryBlock(std.MemoryBlock* p0);
+        public static extern unsafe std.NativeString* ConstructString(std.NativeString* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* ConstructMemoryBlock(std.MemoryBlock* p0, uint p1, sbyte p2);
+        public static extern unsafe std.NativeString* ConstructString(std.NativeString* p0, uint p1, sbyte p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* AppendToBlock(std.MemoryBlock* p0, sbyte* p1);
+        public static extern unsafe std.NativeString* AppendToString(std.NativeString* p0, sbyte* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* AssignToBlock(std.MemoryBlock* p0, sbyte p1);
+        public static extern unsafe std.NativeString* AssignString(std.NativeString* p0, sbyte p1);
 
         /// <summary>
         /// p2 is sent as a one-byte bool to match the native parameter.
@@ -459,7 +459,7 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void GetOutputText(std.OutputStringStream* p0, std.MemoryBlock* p1);
+        public static extern unsafe void GetOutputText(std.OutputStringStream* p0, std.NativeString* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -516,15 +516,15 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* ConcatBlocks(std.MemoryBlock* p0, std.MemoryBlock* p1, sbyte* p2);
+        public static extern unsafe std.NativeString* ConcatStrings(std.NativeString* p0, std.NativeString* p1, sbyte* p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* ConcatBlocks(std.MemoryBlock* p0, sbyte* p1, std.MemoryBlock* p2);
+        public static extern unsafe std.NativeString* ConcatStrings(std.NativeString* p0, sbyte* p1, std.NativeString* p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* ConcatBlocks(std.MemoryBlock* p0, std.MemoryBlock* p1, std.MemoryBlock* p2);
+        public static extern unsafe std.NativeString* ConcatStrings(std.NativeString* p0, std.NativeString* p1, std.NativeString* p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -532,7 +532,7 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.OutputStream* WriteBlock(std.OutputStream* p0, std.MemoryBlock* p1);
+        public static extern unsafe std.OutputStream* WriteString(std.OutputStream* p0, std.NativeString* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -544,19 +544,19 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* AppendToBlock(std.MemoryBlock* p0, std.MemoryBlock* p1);
+        public static extern unsafe std.NativeString* AppendToString(std.NativeString* p0, std.NativeString* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe sbyte* GetBlockCharAt(std.MemoryBlock* p0, uint p1);
+        public static extern unsafe sbyte* GetStringCharAt(std.NativeString* p0, uint p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe uint GetBlockLength(std.MemoryBlock* p0);
+        public static extern unsafe uint GetStringLength(std.NativeString* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* GetSubBlock(std.MemoryBlock* p0, std.MemoryBlock* p1, uint p2, uint p3);
+        public static extern unsafe std.NativeString* GetSubstring(std.NativeString* p0, std.NativeString* p1, uint p2, uint p3);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -568,7 +568,7 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* GetStreamText(std.StringStream* p0, std.MemoryBlock* p1);
+        public static extern unsafe std.NativeString* GetStreamText(std.StringStream* p0, std.NativeString* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -577,7 +577,7 @@ using std;
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
-        public static extern unsafe bool BlocksEqual(std.MemoryBlock* p0, sbyte* p1);
+        public static extern unsafe bool StringsEqual(std.NativeString* p0, sbyte* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -613,7 +613,7 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.OutputStringStream* ConstructOutputFile(std.OutputStringStream* p0, std.MemoryBlock* p1, int p2, int p3);
+        public static extern unsafe std.OutputStringStream* ConstructOutputFile(std.OutputStringStream* p0, std.NativeString* p1, int p2, int p3);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -621,12 +621,12 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe uint GetBlockSize(std.MemoryBlock* p0);
+        public static extern unsafe uint GetStringSize(std.NativeString* p0);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
-        public static extern unsafe bool IsBlockEmpty(std.MemoryBlock* p0);
+        public static extern unsafe bool IsStringEmpty(std.NativeString* p0);
 
         /// <summary>
         /// p1 is the destination's total capacity, not the space left. Example: a 16-byte buffer
@@ -643,7 +643,7 @@ using std;
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
-        public static extern unsafe bool BlocksEqual(std.MemoryBlock* p0, std.MemoryBlock* p1);
+        public static extern unsafe bool StringsEqual(std.NativeString* p0, std.NativeString* p1);
 
         /// <summary>
         /// Overlapping source and destination are allowed. Returns nonzero when the count p3
@@ -728,7 +728,7 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.InputStream* ReadBlock(std.InputStream* p0, std.MemoryBlock* p1);
+        public static extern unsafe std.InputStream* ReadString(std.InputStream* p0, std.NativeString* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -962,19 +962,19 @@ using std;
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* AppendToBlock(std.MemoryBlock* p0, sbyte p1);
+        public static extern unsafe std.NativeString* AppendToString(std.NativeString* p0, sbyte p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe std.MemoryBlock* AssignToBlock(std.MemoryBlock* p0, std.MemoryBlock* p1);
+        public static extern unsafe std.NativeString* AssignString(std.NativeString* p0, std.NativeString* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe uint FindInBlock(std.MemoryBlock* p0, sbyte p1, uint p2);
+        public static extern unsafe uint FindInString(std.NativeString* p0, sbyte p1, uint p2);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
-        public static extern unsafe void SwapBlocks(std.MemoryBlock* p0, std.MemoryBlock* p1);
+        public static extern unsafe void SwapStrings(std.NativeString* p0, std.NativeString* p1);
 
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
@@ -994,7 +994,7 @@ using std;
         [MethodImpl(MethodImplOptions.Unmanaged)]
         [SuppressUnmanagedCodeSecurity]
         [return: MarshalAs(UnmanagedType.U1)]
-        public static extern unsafe bool BlocksDiffer(std.MemoryBlock* p0, sbyte* p1);
+        public static extern unsafe bool StringsDiffer(std.NativeString* p0, sbyte* p1);
 
         /// <summary>
         /// Call once per handle, and never with the failure value from CreateFile.

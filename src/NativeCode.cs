@@ -72,9 +72,9 @@ internal static unsafe class NativeCode
         Module1.calculateTVParams(tract);
     }
 
-    internal static void CopyMemoryBlock(std.MemoryBlock* dest, std.MemoryBlock* source) => Module1.AssignToBlock(dest, source);
+    internal static void CopyString(std.NativeString* dest, std.NativeString* source) => Module1.AssignString(dest, source);
 
-    internal static void ReleaseMemoryBlock(std.MemoryBlock* block) => Module1.DestroyMemoryBlock(block);
+    internal static void ReleaseString(std.NativeString* block) => Module1.DestroyString(block);
 
     internal static void CopyNativeHandle(std.NativeHandle* dest, std.NativeHandle* source) => Module1.ConstructNativeHandle(dest, source);
 

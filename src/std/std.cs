@@ -1,18 +1,18 @@
 namespace std {
     [System.Runtime.InteropServices.StructLayoutAttribute(System.Runtime.InteropServices.LayoutKind.Sequential, Size=28), System.Runtime.CompilerServices.UnsafeValueTypeAttribute, Microsoft.VisualC.MiscellaneousBitsAttribute(64), Microsoft.VisualC.DebugInfoInPDBAttribute, System.Runtime.CompilerServices.NativeCppClassAttribute]
-    public struct MemoryBlock {
+    public struct NativeString {
         /// <summary>
-        /// Copy assignment delegates to native code, which owns the block's contents; the struct is
-        /// 28 bytes to match the native layout.
+        /// Copy assignment delegates to native code, which owns the string's contents; the struct
+        /// is 28 bytes to match the native layout.
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
-        public static unsafe void CopyFrom(std.MemoryBlock* __this, std.MemoryBlock* that) {
-            NativeCode.CopyMemoryBlock(__this, that);
+        public static unsafe void CopyFrom(std.NativeString* __this, std.NativeString* that) {
+            NativeCode.CopyString(__this, that);
         }
 
         [System.Runtime.CompilerServices.SpecialName]
-        public static unsafe void Release(std.MemoryBlock* __this) {
-            NativeCode.ReleaseMemoryBlock(__this);
+        public static unsafe void Release(std.NativeString* __this) {
+            NativeCode.ReleaseString(__this);
         }
     }
 
