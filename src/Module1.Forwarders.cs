@@ -72,9 +72,9 @@ internal partial class Module1
 
     internal static void ThrowNoteVectorTooLong() => throw new InvalidOperationException("The note vector is too long.");
     internal static void ThrowPhoneDescVectorTooLong() => throw new InvalidOperationException("The phone vector is too long.");
-    internal static void ThrowTrackEntryVectorTooLong() => throw new InvalidOperationException("The track vector is too long.");
+    internal static void ThrowStringVectorTooLong() => throw new InvalidOperationException("The string vector is too long.");
 
     internal static unsafe Note* AllocateNotes(std.NoteAllocator* allocator, uint count) => (Note*)@new(count * 280u);
     internal static unsafe Song.PhoneDesc* AllocatePhoneDescs(std.PhoneAllocator* allocator, uint count) => (Song.PhoneDesc*)@new(count * 152u);
-    internal static unsafe void* AllocateTrackEntries(std.TrackAllocator* allocator, uint count) => @new(count * 28u);
+    internal static unsafe void* AllocateStrings(std.StringAllocator* allocator, uint count) => @new(count * 28u);
 }

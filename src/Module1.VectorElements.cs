@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
   /// <summary>
-  /// Builds a checked iterator over a track array of 28-byte strings. _Ptr must lie within the
+  /// Builds a checked iterator over an array of 28-byte strings. _Ptr must lie within the
   /// container's [first, last] range at offsets 4 and 8; one past the end is allowed. The owner
   /// slot is cleared first, so a failed check leaves no owner recorded.
   /// </summary>
@@ -23,7 +23,7 @@ internal partial class Module1
   /// Returns the element count between two iterators of the same container. It does not return a
   /// byte count. For example, positions 1056 and 1000 give 56 / 28 = 2.
   /// </summary>
-  internal static unsafe int TrackDistance(std.VectorIterator* iterator, std.VectorIterator* _Right)
+  internal static unsafe int StringDistance(std.VectorIterator* iterator, std.VectorIterator* _Right)
   {
     uint container = (uint) *(int*) iterator;
     // A zero owner, or iterators from different containers, are reported as invalid before any
@@ -36,7 +36,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool AreSameIterator(std.VectorIterator* iterator, std.VectorIterator* _Right)
   {
-    // Same ownership rule as TrackDistance. Iterators are equal only if both the owner and the
+    // Same ownership rule as StringDistance. Iterators are equal only if both the owner and the
     // position match.
     uint container = (uint) *(int*) iterator;
     if (container == 0U || (int) container != *(int*) _Right)
@@ -97,9 +97,9 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Same ascending copy for 28-byte track strings, using AssignString per element.
+  /// Same ascending copy for 28-byte strings, using AssignString per element.
   /// </summary>
-  internal static unsafe std.NativeString* CopyTracksForward(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest)
+  internal static unsafe std.NativeString* CopyStringsForward(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest)
   {
     std.NativeString* end = (std.NativeString*) (((long) _Last - (long) _First) / 28L * 28L + (long) _Dest);
     for (std.NativeString* current = _First; current != _Last; current += 28 / sizeof (std.NativeString))
@@ -164,23 +164,23 @@ internal partial class Module1
     return start;
   }
 
-  internal static unsafe void DestroyTracks(std.NativeString* _First, std.NativeString* _Last, std.TrackAllocator* _Al)
+  internal static unsafe void DestroyStrings(std.NativeString* _First, std.NativeString* _Last, std.StringAllocator* _Al)
   {
     for (std.NativeString* block = _First; block != _Last; block += 28 / sizeof (std.NativeString))
       Module1.DestroyString(block);
   }
 
-  internal static unsafe void FillTracks(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Val)
+  internal static unsafe void FillStrings(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Val)
   {
     for (std.NativeString* target = _First; target != _Last; target += 28 / sizeof (std.NativeString))
       Module1.AssignString(target, _Val);
   }
 
   /// <summary>
-  /// Backward pass over 28-byte strings, with AssignString per element as in the forward track
+  /// Backward pass over 28-byte strings, with AssignString per element as in the forward
   /// copy.
   /// </summary>
-  internal static unsafe std.NativeString* CopyTracksBackward(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest)
+  internal static unsafe std.NativeString* CopyStringsBackward(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest)
   {
     std.NativeString* start = (std.NativeString*) ((long) _Dest - ((long) _Last - (long) _First) / 28L * 28L);
     for (std.NativeString* current = _Last; current != _First; Module1.AssignString((std.NativeString*) ((long) (int) ((long) _Dest - (long) _Last) + (long) current), current))
@@ -246,22 +246,22 @@ internal partial class Module1
     return end;
   }
 
-  internal static unsafe std.NativeString* GetTrackPointer(std.NativeString** _It)
+  internal static unsafe std.NativeString* GetStringPointer(std.NativeString** _It)
   {
     return (std.NativeString*) *(int*) _It;
   }
 
-  internal static unsafe std.random_access_iterator_tag* PassRandomAccessTagTrack(std.random_access_iterator_tag* tag, std.NativeString** first, std.NativeString** last)
+  internal static unsafe std.random_access_iterator_tag* PassRandomAccessTagString(std.random_access_iterator_tag* tag, std.NativeString** first, std.NativeString** last)
   {
     return tag;
   }
 
-  internal static unsafe std._Nonscalar_ptr_iterator_tag MakeNonscalarTagTrack(std.NativeString** first, std.NativeString** last)
+  internal static unsafe std._Nonscalar_ptr_iterator_tag MakeNonscalarTagString(std.NativeString** first, std.NativeString** last)
   {
     return new std._Nonscalar_ptr_iterator_tag();
   }
 
-  internal static unsafe std.NativeString* CopyTracksUnchecked(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest, std.random_access_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeCategory)
+  internal static unsafe std.NativeString* CopyStringsUnchecked(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest, std.random_access_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeCategory)
   {
     std.NativeString* end = (std.NativeString*) (((long) _Last - (long) _First) / 28L * 28L + (long) _Dest);
     for (std.NativeString* current = _First; current != _Last; current += 28 / sizeof (std.NativeString))
@@ -329,13 +329,13 @@ internal partial class Module1
     return start;
   }
 
-  internal static unsafe void DestroyTracks(std.NativeString* _First, std.NativeString* _Last, std.TrackAllocator* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
+  internal static unsafe void DestroyStrings(std.NativeString* _First, std.NativeString* _Last, std.StringAllocator* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
   {
     for (; _First != _Last; _First += 28 / sizeof (std.NativeString))
       Module1.DestroyString(_First);
   }
 
-  internal static unsafe void FillTracksUnchecked(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Val)
+  internal static unsafe void FillStringsUnchecked(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Val)
   {
     for (; _First != _Last; _First += 28 / sizeof (std.NativeString))
       Module1.AssignString(_First, _Val);
@@ -347,9 +347,9 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Backward pass over track strings using AssignString, which SwapTracks also uses.
+  /// Backward pass over strings using AssignString, which MoveString also uses.
   /// </summary>
-  internal static unsafe std.NativeString* MoveTracksBackward(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest, std.random_access_iterator_tag iteratorCategory, std._Swap_move_tag _Move_cat, std._Range_checked_iterator_tag rangeCategory)
+  internal static unsafe std.NativeString* MoveStringsBackward(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest, std.random_access_iterator_tag iteratorCategory, std._Swap_move_tag _Move_cat, std._Range_checked_iterator_tag rangeCategory)
   {
     std.NativeString* start = (std.NativeString*) ((long) _Dest - ((long) _Last - (long) _First) / 28L * 28L);
     for (std.NativeString* current = _Last; current != _First; Module1.AssignString((std.NativeString*) ((long) (int) ((long) _Dest - (long) _Last) + (long) current), current))
@@ -480,7 +480,7 @@ internal partial class Module1
   /// <summary>
   /// Same construct-or-release pattern using ConstructString on 28-byte strings.
   /// </summary>
-  internal static unsafe void ConstructTrack(std.TrackAllocator* allocator, std.NativeString* _Ptr, std.NativeString* _Val)
+  internal static unsafe void ConstructString(std.StringAllocator* allocator, std.NativeString* _Ptr, std.NativeString* _Val)
   {
     void* ptr = (void*) _Ptr;
     std.NativeString* blockPtr = _Ptr;
@@ -498,7 +498,7 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe void DestroyTrackAt(std.TrackAllocator* allocator, std.NativeString* _Ptr)
+  internal static unsafe void DestroyStringAt(std.StringAllocator* allocator, std.NativeString* _Ptr)
   {
     Module1.DestroyString(_Ptr);
   }
@@ -537,12 +537,12 @@ internal partial class Module1
     return _Dest;
   }
 
-  internal static unsafe std.NativeString* GetTrackPointer(std.NativeString** _It, std._Unchanged_checked_iterator_base_type_tag baseCategory)
+  internal static unsafe std.NativeString* GetStringPointer(std.NativeString** _It, std._Unchanged_checked_iterator_base_type_tag baseCategory)
   {
     return (std.NativeString*) *(int*) _It;
   }
 
-  internal static unsafe std.NativeString* UninitCopyTracks(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest, std.forward_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeCategory)
+  internal static unsafe std.NativeString* UninitCopyStrings(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest, std.forward_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeCategory)
   {
     for (; _First != _Last; _First += 28 / sizeof (std.NativeString))
     {
@@ -572,7 +572,7 @@ internal partial class Module1
   /// Walks both ranges down in step and calls AssignString on each pair. It returns the lowest
   /// destination written.
   /// </summary>
-  internal static unsafe std.NativeString* CopyTracksBackwardUnchecked(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest, std.forward_iterator_tag iteratorCategory, std._Swap_move_tag moveCategory, std._Range_checked_iterator_tag rangeCategory)
+  internal static unsafe std.NativeString* CopyStringsBackwardUnchecked(std.NativeString* _First, std.NativeString* _Last, std.NativeString* _Dest, std.forward_iterator_tag iteratorCategory, std._Swap_move_tag moveCategory, std._Range_checked_iterator_tag rangeCategory)
   {
     // The decrements run before AssignString, so it sees the element just below the previous end.
     for (; _Last != _First; Module1.AssignString(_Dest, _Last))
@@ -632,7 +632,7 @@ internal partial class Module1
     Module1.DestroyString((std.NativeString*) _Ptr);
   }
 
-  internal static unsafe void ConstructTrackInPlace(std.NativeString* _Ptr, std.NativeString* _Val)
+  internal static unsafe void ConstructStringInPlace(std.NativeString* _Ptr, std.NativeString* _Val)
   {
     void* ptr = (void*) _Ptr;
     std.NativeString* blockPtr = _Ptr;
@@ -650,7 +650,7 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe void DestroyTrackInPlace(std.NativeString* _Ptr)
+  internal static unsafe void DestroyStringInPlace(std.NativeString* _Ptr)
   {
     Module1.DestroyString(_Ptr);
   }
@@ -675,7 +675,7 @@ internal partial class Module1
     return (void*) phoneDesc;
   }
 
-  internal static unsafe void* DeleteTrack(std.NativeString* block, uint flags)
+  internal static unsafe void* DeleteString(std.NativeString* block, uint flags)
   {
     Module1.DestroyString(block);
     if (((int) flags & 1) != 0)
@@ -709,7 +709,7 @@ internal partial class Module1
     return _Dest;
   }
 
-  internal static unsafe void SwapTracks(std.NativeString* _Left, std.NativeString* _Right)
+  internal static unsafe void MoveString(std.NativeString* _Left, std.NativeString* _Right)
   {
     Module1.AssignString(_Left, _Right);
   }

@@ -512,23 +512,23 @@ internal partial class Module1
         }
         return (Song.PhoneDesc*)((int)(_Pos * 152u) + *(int*)((uint)phones + 4u));
     }
-    internal static unsafe std.TrackEntryVector* InitTrackEntryVector(std.TrackEntryVector* tracks)
+    internal static unsafe std.StringVector* InitStringVector(std.StringVector* strings)
     {
-        *(int*)((uint)tracks + 4u) = 0;
-        *(int*)((uint)tracks + 8u) = 0;
-        *(int*)((uint)tracks + 12u) = 0;
-        return tracks;
+        *(int*)((uint)strings + 4u) = 0;
+        *(int*)((uint)strings + 8u) = 0;
+        *(int*)((uint)strings + 12u) = 0;
+        return strings;
     }
-    internal static unsafe void DestroyTrackEntryVector(std.TrackEntryVector* tracks)
+    internal static unsafe void DestroyStringVector(std.StringVector* strings)
     {
-        FreeTrackEntryVectorStorage(tracks);
+        FreeStringVectorStorage(strings);
     }
     /// <summary>
     /// Same layout, with 28-byte elements.
     /// </summary>
-    internal static unsafe uint TrackEntryVectorSize(std.TrackEntryVector* tracks)
+    internal static unsafe uint StringVectorSize(std.StringVector* strings)
     {
-        uint num = *(uint*)((uint)tracks + 4u);
+        uint num = *(uint*)((uint)strings + 4u);
         uint result;
         if (num == 0)
         {
@@ -536,18 +536,18 @@ internal partial class Module1
         }
         else
         {
-            result = (*(uint*)((uint)tracks + 8u) - num) / 28u;
+            result = (*(uint*)((uint)strings + 8u) - num) / 28u;
         }
         return result;
     }
-    internal static unsafe std.NativeString *GetTrackEntryAt(std.TrackEntryVector *tracks, uint _Pos)
+    internal static unsafe std.NativeString *GetStringAt(std.StringVector *strings, uint _Pos)
     {        
-        uint num = *(uint*)((uint)tracks + 4u);
-        if (num == 0 || _Pos >= (*(uint*)((uint)tracks + 8u) - num) / 28u)
+        uint num = *(uint*)((uint)strings + 4u);
+        if (num == 0 || _Pos >= (*(uint*)((uint)strings + 8u) - num) / 28u)
         {
             _invalid_parameter_noinfo();
         }
-        return (std.NativeString*)((int)(_Pos * 28u) + *(int*)((uint)tracks + 4u));
+        return (std.NativeString*)((int)(_Pos * 28u) + *(int*)((uint)strings + 4u));
     }
     /// <summary>
     /// Capacity measures to offset 12, the end of storage, not to the last element.
@@ -771,9 +771,9 @@ internal partial class Module1
     {
         return allocator;
     }
-    internal static unsafe uint TrackEntryVectorCapacity(std.TrackEntryVector* tracks)
+    internal static unsafe uint StringVectorCapacity(std.StringVector* strings)
     {
-        uint num = *(uint*)((uint)tracks + 4u);
+        uint num = *(uint*)((uint)strings + 4u);
         uint result;
         if (num == 0)
         {
@@ -781,40 +781,40 @@ internal partial class Module1
         }
         else
         {
-            result = (*(uint*)((uint)tracks + 12u) - num) / 28u;
+            result = (*(uint*)((uint)strings + 12u) - num) / 28u;
         }
         return result;
     }
-    internal static unsafe std.TrackEntryIterator* TrackEntryVectorBegin(std.TrackEntryVector* tracks, std.TrackEntryIterator* iterator)
+    internal static unsafe std.StringIterator* StringVectorBegin(std.StringVector* strings, std.StringIterator* iterator)
     {
-        std.NativeString* ptr = (std.NativeString*)(*(int*)((uint)tracks + 4u));
+        std.NativeString* ptr = (std.NativeString*)(*(int*)((uint)strings + 4u));
         *(int*)iterator = 0;
-        if (!((uint)ptr <= *(uint*)((uint)tracks + 8u)))
+        if (!((uint)ptr <= *(uint*)((uint)strings + 8u)))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)iterator = (int)tracks;
+        *(int*)iterator = (int)strings;
         *(int*)((uint)iterator + 4u) = (int)ptr;
         return iterator;
     }
-    internal static unsafe std.TrackEntryIterator* TrackEntryVectorEnd(std.TrackEntryVector* tracks, std.TrackEntryIterator* iterator)
+    internal static unsafe std.StringIterator* StringVectorEnd(std.StringVector* strings, std.StringIterator* iterator)
     {
-        std.NativeString* ptr = (std.NativeString*)(*(int*)((uint)tracks + 8u));
+        std.NativeString* ptr = (std.NativeString*)(*(int*)((uint)strings + 8u));
         *(int*)iterator = 0;
-        if (!((uint)(*(int*)((uint)tracks + 4u)) <= (uint)ptr))
+        if (!((uint)(*(int*)((uint)strings + 4u)) <= (uint)ptr))
         {
             _invalid_parameter_noinfo();
         }
-        *(int*)iterator = (int)tracks;
+        *(int*)iterator = (int)strings;
         *(int*)((uint)iterator + 4u) = (int)ptr;
         return iterator;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ReserveTrackEntries(std.TrackEntryVector* tracks, uint _Capacity)
+    internal static unsafe bool ReserveStrings(std.StringVector* strings, uint _Capacity)
     {
-        *(int*)((uint)tracks + 4u) = 0;
-        *(int*)((uint)tracks + 8u) = 0;
-        *(int*)((uint)tracks + 12u) = 0;
+        *(int*)((uint)strings + 4u) = 0;
+        *(int*)((uint)strings + 8u) = 0;
+        *(int*)((uint)strings + 12u) = 0;
         std.NativeString* ptr = (std.NativeString*)0;
         bool isAlloced = false;
         uint capacity = _Capacity;
@@ -824,23 +824,23 @@ internal partial class Module1
             // capacity * 28 cannot wrap.
             if (capacity > 153391689u)
             {
-                ThrowTrackEntryVectorTooLong();
+                ThrowStringVectorTooLong();
             }
-            ptr = (std.NativeString*) AllocateTrackEntries((std.TrackAllocator*)tracks, capacity);
-            *(int*)((uint)tracks + 4u) = (int)ptr;
-            *(int*)((uint)tracks + 8u) = (int)ptr;
-            *(int*)((uint)tracks + 12u) = (int)(*(int*)((uint)tracks + 4u) + capacity * 28u);
+            ptr = (std.NativeString*) AllocateStrings((std.StringAllocator*)strings, capacity);
+            *(int*)((uint)strings + 4u) = (int)ptr;
+            *(int*)((uint)strings + 8u) = (int)ptr;
+            *(int*)((uint)strings + 12u) = (int)(*(int*)((uint)strings + 4u) + capacity * 28u);
             isAlloced = true;
         }
         return isAlloced;
     }
-    internal static unsafe void FreeTrackEntryVectorStorage(std.TrackEntryVector* tracks)
+    internal static unsafe void FreeStringVectorStorage(std.StringVector* strings)
     {
-        std.NativeString* ptr = (std.NativeString*)(*(int*)((uint)tracks + 4u));
+        std.NativeString* ptr = (std.NativeString*)(*(int*)((uint)strings + 4u));
         if (ptr != null)
         {
             std.NativeString* ptr2 = ptr;
-            std.NativeString* ptr3 = (std.NativeString*)(*(int*)((uint)tracks + 8u));
+            std.NativeString* ptr3 = (std.NativeString*)(*(int*)((uint)strings + 8u));
             if (ptr2 != ptr3)
             {
                 do
@@ -850,22 +850,22 @@ internal partial class Module1
                 }
                 while (ptr2 != ptr3);
             }
-            delete(*(int*)((uint)tracks + 4u));
+            delete(*(int*)((uint)strings + 4u));
         }
-        *(int*)((uint)tracks + 4u) = 0;
-        *(int*)((uint)tracks + 8u) = 0;
-        *(int*)((uint)tracks + 12u) = 0;
+        *(int*)((uint)strings + 4u) = 0;
+        *(int*)((uint)strings + 8u) = 0;
+        *(int*)((uint)strings + 12u) = 0;
     }
-    internal static unsafe std.TrackEntryAllocatorWrapper *CreateTrackEntryAllocatorWrapper(std.TrackEntryAllocatorWrapper *wrapper, std.TrackAllocator *_Al)
+    internal static unsafe std.StringAllocatorWrapper *CreateStringAllocatorWrapper(std.StringAllocatorWrapper *wrapper, std.StringAllocator *_Al)
     {
         return wrapper;
     }
-    internal static unsafe std.TrackAllocator *GetTrackEntryAllocator(std.TrackAllocator *allocator)
+    internal static unsafe std.StringAllocator *GetStringAllocator(std.StringAllocator *allocator)
     {
         return allocator;
     }
     [SpecialName]
-    internal static unsafe std.TrackAllocator *AssignTrackEntryAllocator(std.TrackAllocator *allocator, std.TrackAllocator *other)
+    internal static unsafe std.StringAllocator *AssignStringAllocator(std.StringAllocator *allocator, std.StringAllocator *other)
     {
         return allocator;
     }
@@ -915,11 +915,11 @@ internal partial class Module1
     {
         delete((void*) _Ptr);
     }
-    internal static unsafe uint TrackEntryVectorMaxSize(std.TrackEntryVector* tracks)
+    internal static unsafe uint StringVectorMaxSize(std.StringVector* strings)
     {
         return 153391689u;
     }
-    internal static unsafe void DestroyTrackEntryRange(std.TrackEntryVector *tracks, std.NativeString *_First, std.NativeString *_Last)
+    internal static unsafe void DestroyStringRange(std.StringVector *strings, std.NativeString *_First, std.NativeString *_Last)
     {
         if (_First != _Last)
         {
@@ -932,7 +932,7 @@ internal partial class Module1
             while (ptr != _Last);
         }
     }
-    internal static unsafe void DeallocateTrackEntries(std.TrackAllocator *allocator, std.NativeString *_Ptr, uint count)
+    internal static unsafe void DeallocateStrings(std.StringAllocator *allocator, std.NativeString *_Ptr, uint count)
     {
         delete((void*) _Ptr);
     }
@@ -1004,7 +1004,7 @@ internal partial class Module1
         }
         return *(int*)((uint)iterator + 4u) != *(int*)((uint)_Right + 4u);
     }
-    internal static unsafe std.TrackEntryIterator *CreateTrackEntryIterator(std.TrackEntryIterator *iterator, std.NativeString *_Ptr, std._Container_base *_Pvector)
+    internal static unsafe std.StringIterator *CreateStringIterator(std.StringIterator *iterator, std.NativeString *_Ptr, std._Container_base *_Pvector)
     {
         *(int*)iterator = 0;
         if (_Pvector == null || (uint)(*(int*)((uint)_Pvector + 4u)) > (uint)_Ptr || !((uint)_Ptr <= *(uint*)((uint)_Pvector + 8u)))
@@ -1015,7 +1015,7 @@ internal partial class Module1
         *(int*)((uint)iterator + 4u) = (int)_Ptr;
         return iterator;
     }
-    internal static unsafe int TrackEntryIteratorDifference(std.TrackEntryIterator *iterator, std.VectorIterator *_Right)
+    internal static unsafe int StringIteratorDifference(std.StringIterator *iterator, std.VectorIterator *_Right)
     {        
         uint num = *(uint*)iterator;
         if (num == 0 || (int)num != *(int*)_Right)
@@ -1025,7 +1025,7 @@ internal partial class Module1
         return (*(int*)((uint)iterator + 4u) - *(int*)((uint)_Right + 4u)) / 28;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool TrackEntryConstIteratorNotEqual(std.VectorIterator *iterator, std.VectorIterator *_Right)
+    internal static unsafe bool StringConstIteratorNotEqual(std.VectorIterator *iterator, std.VectorIterator *_Right)
     {
         uint num = *(uint*)iterator;
         if (num == 0 || (int)num != *(int*)_Right)
@@ -1042,7 +1042,7 @@ internal partial class Module1
     {
         return 28256363u;
     }
-    internal static unsafe uint TrackEntryAllocatorMaxSize(std.TrackAllocator *allocator)
+    internal static unsafe uint StringAllocatorMaxSize(std.StringAllocator *allocator)
     {
         return 153391689u;
     }

@@ -100,7 +100,7 @@ namespace std
   }
 
   [StructLayout(layoutKind: LayoutKind.Sequential, CharSet = CharSet.Ansi)]
-  internal struct TrackAllocator
+  internal struct StringAllocator
   {
 
   }
@@ -151,15 +151,15 @@ namespace std
   internal struct DoubleVectorIterator { }
   internal struct NoteVector { }
   internal struct PhoneDescVector { }
-  internal struct TrackEntryVector { }
+  internal struct StringVector { }
   internal struct NoteIterator { }
   internal struct PhoneDescIterator { }
-  internal struct TrackEntryIterator { }
+  internal struct StringIterator { }
   internal struct NoteConstIterator { }
   internal struct PhoneDescConstIterator { }
   internal struct NoteAllocatorWrapper { }
   internal struct PhoneDescAllocatorWrapper { }
-  internal struct TrackEntryAllocatorWrapper { }
+  internal struct StringAllocatorWrapper { }
   internal struct _Scalar_ptr_iterator_tag { }
   internal struct _Different_checked_iterator_base_type_tag { }
 }
