@@ -78,7 +78,7 @@ public partial class AnatomyDialog : System.Windows.Forms.Form {
 
         // Bring the native parameter block to a consistent state before its fourteen doubles are
         // read back below.
-        NativeCode.AnatomyParamsInt(AdaptationView.anatomyParams);
+        NativeCode.RestrictAnatomyParams(AdaptationView.anatomyParams);
 
         p = 0;
         do {

@@ -46,15 +46,15 @@ public partial class ArtiSpeedDialog : System.Windows.Forms.Form
 
 	protected unsafe void setControls()
 	{
-		int num = 0;
-		int num2 = 0;
+		int barValue = 0;
+		int index = 0;
 		GesMod* ptr = GesModView.gesMod;
 		if (ptr != null)
 		{
 			// Setting Value below raises ValueChanged; this flag stops the handler from writing
 			// back into the model while the controls are refreshed.
 			updateControls = true;
-			num2 = 0;
+			index = 0;
 			// The six relative speeds are consecutive doubles starting 528 bytes into the model, 8
 			// bytes apart; scroll bar i maps to offset 528 + i * 8.
 			ptr = (GesMod*)((byte*)ptr + 528);
@@ -63,24 +63,21 @@ public partial class ArtiSpeedDialog : System.Windows.Forms.Form
 				// Scroll units are tenths of the speed, so 1.25 truncates to 12; out-of-range
 				// values are clamped to the bar's limits, while the label still shows the stored
 				// value.
-				num = (int)(*(double*)ptr * 10.0);
-				while (num < scrValue[num2].Minimum)
+				barValue = (int)(*(double*)ptr * 10.0);
+				while (barValue < scrValue[index].Minimum)
 				{
-					num = scrValue[num2].Minimum;
+					barValue = scrValue[index].Minimum;
 				}
-				while (num > scrValue[num2].Maximum)
+				while (barValue > scrValue[index].Maximum)
 				{
-					num = scrValue[num2].Maximum;
+					barValue = scrValue[index].Maximum;
 				}
-				scrValue[num2].Value = num;
-				Label obj = labValue[num2];
-				string format = "{0:0.0}";
-				object[] args = new object[1] { *(double*)ptr };
-				obj.Text = string.Format(MainWin.numberFormat, format, args);
-				num2++;
+				scrValue[index].Value = barValue;
+				labValue[index].Text = string.Format(MainWin.numberFormat, "{0:0.0}", *(double*)ptr);
+				index++;
 				ptr = (GesMod*)((byte*)ptr + 8);
 			}
-			while (num2 < 6);
+			while (index < 6);
 			updateControls = false;
 		}
 	}
@@ -101,8 +98,7 @@ public partial class ArtiSpeedDialog : System.Windows.Forms.Form
 			if (i != -1)
 			{
 				// A bar value of 15 stores a speed of 1.5.
-				double num2 = (double)scrValue[i].Value * 0.1;
-				*(double*)((byte*)GesModView.gesMod + 528 + i * 8) = num2;
+				*(double*)((byte*)GesModView.gesMod + 528 + i * 8) = scrValue[i].Value * 0.1;
 				setControls();
 			}
 		}

@@ -26,7 +26,7 @@ public class MainWin : Form
         InitializeComponent();
         instance = this;
         VocalTractMainFrame.getInstance().setControls();
-        SignalView.signalMainFrameB.setControls();
+        SignalView.signalMainFrame.setControls();
     }
 
     /// <summary>
@@ -72,7 +72,7 @@ public class MainWin : Form
     {
         if (instance != null)
         {
-            SignalView.signalMainFrameB.Invalidate(true);
+            SignalView.signalMainFrame.Invalidate(true);
             VocalTractMainFrame.getInstance().setControls();
             VocalTractView.vocalTractVis.display(true);
             SpectrumFrame.paintSpectrum();
@@ -111,7 +111,7 @@ public class MainWin : Form
 
         tabPages = new TabControl();
         tabPages.Dock = DockStyle.Fill;
-        addPage("Signal", SignalView.signalMainFrameB);
+        addPage("Signal", SignalView.signalMainFrame);
         addPage("Vocal tract", VocalTractMainFrame.getInstance());
         addPage("Spectrum", SpectrumFrame.getInstance());
 
@@ -140,7 +140,7 @@ public class MainWin : Form
         {
             if (!SignalView.loadWaveFile(openAudioDialog.FileName))
                 MessageBox.Show("The file " + openAudioDialog.FileName + " could not be read!", "Error!");
-            SignalView.signalMainFrameB.setControls();
+            SignalView.signalMainFrame.setControls();
             paintAll();
         }
     }
@@ -153,7 +153,7 @@ public class MainWin : Form
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
                 SignalView.filterTrack(SignalView.transformParams.track, dialog.numPoles, dialog.cutoffFreq, dialog.isLowpass);
-                SignalView.signalMainFrameB.setControls();
+                SignalView.signalMainFrame.setControls();
                 paintAll();
             }
         }

@@ -39,7 +39,7 @@ internal static unsafe class NativeCode
     }
 
     /// <summary> Brings each of the 14 values into its range. </summary>
-    internal static void AnatomyParamsInt(AnatomyParams* anatomy)
+    internal static void RestrictAnatomyParams(AnatomyParams* anatomy)
     {
         double* v = (double*)anatomy;
         for (int i = 0; i < NUM_ANATOMY_PARAMS; i++)
@@ -61,7 +61,7 @@ internal static unsafe class NativeCode
         double* v = (double*)anatomy;
         for (int i = 0; i < NUM_ANATOMY_PARAMS; i++)
             v[i] = (i == ANGLE_PARAM) ? anatomyAdult[i] : anatomyAdult[i] * scale;
-        AnatomyParamsInt(anatomy);
+        RestrictAnatomyParams(anatomy);
     }
 
     /// <summary> Stores the anatomy in the tract and recomputes the tract's sections. </summary>

@@ -169,7 +169,7 @@ public class RealSpectrumDialog : System.Windows.Forms.Form {
 		// preview at the first mark and repaints, so the view always follows the current params.
 		SignalView.calcTransformedSignal( SignalView.mark_pt[ 0 ], @params );
 		SignalView.calcTransformedCurve( @params );
-		SignalView.signalMainFrameB.setControls();
+		SignalView.signalMainFrame.setControls();
 		MainWin.paintAll();
 		
 		return;

@@ -29,7 +29,7 @@ internal static class SignalView
     internal static double[] averageX = null, averageY = null;
     internal static int averageStart, averageLength;
 
-    internal static SignalMainFrame signalMainFrameB = new SignalMainFrame();
+    internal static SignalMainFrame signalMainFrame = new SignalMainFrame();
 
     internal static int getLeftMark() { return Math.Min(mark_pt[0], mark_pt[1]); }
 

@@ -30,11 +30,11 @@ public unsafe class GlottisTests
         Assert.NotEqual(text, ((TextBox)TestUtil.Get(t, dlg, "txtGlottisData")).Text);
         Assert.NotEqual(before, pixels(pic));
 
-        double time = g->time, top = g->MIn[1];
+        double time = g->time, top = g->glottisArea[1];
         before = pixels(pic);
         TestUtil.Call(dlg, "btnTimeStep_Click", null, EventArgs.Empty);
         Assert.Equal(time + 0.0032, g->time, 9);
-        Assert.NotEqual(top, g->MIn[1]);
+        Assert.NotEqual(top, g->glottisArea[1]);
         Assert.NotEqual(before, pixels(pic));
         ((Form)dlg).Dispose();
         g->init();

@@ -161,7 +161,7 @@ public class SignalTests
     public void MouseSetsTheMarks()
     {
         setHarmonics();
-        SignalMainFrame page = SignalView.signalMainFrameB;
+        SignalMainFrame page = SignalView.signalMainFrame;
         page.Size = new System.Drawing.Size(800, 600);
         Control picture = (Control)TestUtil.Get<object>(page, "picSignal");
         TestUtil.Call(page, "picSignal_MouseDown", picture, new MouseEventArgs(MouseButtons.Right, 1, 0, 10, 0));

@@ -21,7 +21,7 @@ namespace VocalTractLab
         internal const double AMPLITUDE_PER_PA = 5e-7;
 
         [FieldOffset(496)] public double time;
-        [FieldOffset(504)] public fixed double MIn[2];
+        [FieldOffset(504)] public fixed double glottisArea[2];
         [FieldOffset(520)] public fixed double parallelChinkArea[2];
 
         public GlottisParameter* parameters
@@ -63,8 +63,8 @@ namespace VocalTractLab
 
             double amplitude = AMPLITUDE_PER_PA * Math.Max(0.0, p[1].x);
             double phase = 2.0 * Math.PI * p[0].x * time;
-            MIn[0] = Math.Max(0.0, 2.0 * FOLD_LENGTH_M * (p[3].x + amplitude * Math.Sin(phase)));
-            MIn[1] = Math.Max(0.0, 2.0 * FOLD_LENGTH_M * (p[2].x + amplitude * Math.Sin(phase - p[5].x)));
+            glottisArea[0] = Math.Max(0.0, 2.0 * FOLD_LENGTH_M * (p[3].x + amplitude * Math.Sin(phase)));
+            glottisArea[1] = Math.Max(0.0, 2.0 * FOLD_LENGTH_M * (p[2].x + amplitude * Math.Sin(phase - p[5].x)));
             parallelChinkArea[0] = parallelChinkArea[1] = Math.Max(0.0, p[4].x);
         }
     }

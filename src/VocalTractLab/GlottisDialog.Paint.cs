@@ -26,14 +26,14 @@ namespace VocalTractLab
             float x0 = 10, xChink = x0 + (float)(foldLength_mm * scale), yMid = (h - 16) / 2f, yScale = yMid / 2f;
 
             g.FillRectangle(Brushes.LightPink, x0, 0, w - 20, h - 16);
-            g.FillPolygon(Brushes.DimGray, gap(glottis->MIn[1], foldLength_mm, x0, scale, yMid, yScale));
-            g.DrawPolygon(Pens.Blue, gap(glottis->MIn[0], foldLength_mm, x0, scale, yMid, yScale));
+            g.FillPolygon(Brushes.DimGray, gap(glottis->glottisArea[1], foldLength_mm, x0, scale, yMid, yScale));
+            g.DrawPolygon(Pens.Blue, gap(glottis->glottisArea[0], foldLength_mm, x0, scale, yMid, yScale));
             float chink = (float)(glottis->parallelChinkArea[1] * 1e6 / chinkLength_mm * yScale);
             g.FillRectangle(Brushes.DimGray, xChink, yMid - chink / 2, (float)(chinkLength_mm * scale), chink);
             g.DrawLine(Pens.DarkRed, xChink, 0, xChink, h - 16);
 
             g.DrawString(string.Format(MainWin.numberFormat, "top {0:0.00}, bottom (blue) {1:0.00}, chink {2:0.00} mm^2",
-                glottis->MIn[1] * 1e6, glottis->MIn[0] * 1e6, glottis->parallelChinkArea[1] * 1e6),
+                glottis->glottisArea[1] * 1e6, glottis->glottisArea[0] * 1e6, glottis->parallelChinkArea[1] * 1e6),
                 SystemFonts.DefaultFont, Brushes.Black, 2, h - 15);
             pic.endPaint();
         }

@@ -441,8 +441,8 @@ namespace VocalTractLab
             // from m^2 to mm^2.
             this.txtGlottisData.Text = string.Format(MainWin.numberFormat, "Glottis t.: {0:0.00} mm^2 \t Parallel chink t.: {1:0.00} mm^2\r\n" +
                         "Glottis b.: {2:0.00} mm^2 \t Parallel chink b.: {3:0.00} mm^2",
-                        TDS_View.tdsModel->theGlottis.MIn[1] * 1e6, TDS_View.tdsModel->theGlottis.parallelChinkArea[1] * 1e6,
-                        TDS_View.tdsModel->theGlottis.MIn[0] * 1e6, TDS_View.tdsModel->theGlottis.parallelChinkArea[0] * 1e6);
+                        TDS_View.tdsModel->theGlottis.glottisArea[1] * 1e6, TDS_View.tdsModel->theGlottis.parallelChinkArea[1] * 1e6,
+                        TDS_View.tdsModel->theGlottis.glottisArea[0] * 1e6, TDS_View.tdsModel->theGlottis.parallelChinkArea[0] * 1e6);
 
             this.txtGlottisData.Refresh();
 
@@ -534,7 +534,7 @@ namespace VocalTractLab
 
         private unsafe void btnTimeStep_Click(object sender, EventArgs e)
         {
-            uint time = 16;
+            uint steps = 16;
             Glottis* tdsGlottis = &TDS_View.tdsModel->theGlottis;
 
             do
@@ -548,8 +548,8 @@ namespace VocalTractLab
                 paintGlottis();
                 this.txtGlottisData.Text = string.Format(MainWin.numberFormat, "Glottis t.: {0:0.00} mm^2 \t Parallel chink t.: {1:0.00} mm^2\r\n" +
                        "Glottis b.: {2:0.00} mm^2 \t Parallel chink b.: {3:0.00} mm^2",
-                       TDS_View.tdsModel->theGlottis.MIn[1] * 1e6, TDS_View.tdsModel->theGlottis.parallelChinkArea[1] * 1e6,
-                       TDS_View.tdsModel->theGlottis.MIn[0] * 1e6, TDS_View.tdsModel->theGlottis.parallelChinkArea[0] * 1e6);
+                       TDS_View.tdsModel->theGlottis.glottisArea[1] * 1e6, TDS_View.tdsModel->theGlottis.parallelChinkArea[1] * 1e6,
+                       TDS_View.tdsModel->theGlottis.glottisArea[0] * 1e6, TDS_View.tdsModel->theGlottis.parallelChinkArea[0] * 1e6);
 
                 // Refresh forces the repaint now, since the loop does not return to the message
                 // loop between steps.
@@ -557,7 +557,7 @@ namespace VocalTractLab
                 // The pause lets each frame be seen; it runs on the UI thread, so the window is
                 // unresponsive for about 16 x 50 ms = 0.8 s.
                 System.Threading.Thread.Sleep(50);
-            } while (--time > 0);
+            } while (--steps > 0);
         }
     }
 }
