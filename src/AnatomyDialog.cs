@@ -104,7 +104,7 @@ public partial class AnatomyDialog : System.Windows.Forms.Form {
             string labelText;
 
             // Entry 12 is an angle and is shown in degrees; every other entry is a length in cm.
-            if (p == 12) {
+            if (p == NativeCode.ANGLE_PARAM) {
                 object[] formatArgs;
 
                 formatArgs = new object[1];
@@ -126,7 +126,7 @@ public partial class AnatomyDialog : System.Windows.Forms.Form {
             p = p + 1;
         }
 
-        while (p < 14);
+        while (p < NativeCode.NUM_ANATOMY_PARAMS);
 
         // Clear the guard only after all controls are written, so user edits fire their handlers
         // again.
@@ -144,11 +144,11 @@ public partial class AnatomyDialog : System.Windows.Forms.Form {
     /// parameter's range and its value.
     /// </summary>
     private void initControls() {
-        this.labParamName = new System.Windows.Forms.Label[14];
-        this.labParamValue = new System.Windows.Forms.Label[14];
-        this.scrParamValue = new System.Windows.Forms.HScrollBar[14];
+        this.labParamName = new System.Windows.Forms.Label[NativeCode.NUM_ANATOMY_PARAMS];
+        this.labParamValue = new System.Windows.Forms.Label[NativeCode.NUM_ANATOMY_PARAMS];
+        this.scrParamValue = new System.Windows.Forms.HScrollBar[NativeCode.NUM_ANATOMY_PARAMS];
 
-        for (int p = 0; p < 14; p++) {
+        for (int p = 0; p < NativeCode.NUM_ANATOMY_PARAMS; p++) {
             int y = 18 + p * 45;
 
             this.labParamName[p] = new System.Windows.Forms.Label();
@@ -191,8 +191,8 @@ public partial class AnatomyDialog : System.Windows.Forms.Form {
         }
 
         double* values = (double*)((byte*)AnatomyDialog.phoneList + index * 424 + 24);
-        for (int i = 0; i < 25; i++) {
-            *(double*)((byte*)AnatomyDialog.tract + 19216648 + i * 104) = values[i];
+        for (int i = 0; i < VocalTract.NUM_PARAMS; i++) {
+            *(double*)((byte*)AnatomyDialog.tract + VocalTract.PARAM_OFFSET + i * VocalTract.PARAM_SIZE) = values[i];
         }
 
         Module1.calculateTVParams(AnatomyDialog.tract);
@@ -262,7 +262,7 @@ public partial class AnatomyDialog : System.Windows.Forms.Form {
 
                 p = p + 1;
             }
-            while (p < 14);
+            while (p < NativeCode.NUM_ANATOMY_PARAMS);
 
             if (index != uint.MaxValue) {
                 double param;
@@ -524,7 +524,7 @@ public partial class AnatomyDialog : System.Windows.Forms.Form {
         AnatomyDialog.tract = null;
 
         // The native buffer is shared by all instances and lives for the life of the process.
-        AnatomyDialog.phoneList = checked((PhoneList*)NativeCode.Allocate(632832u));
+        AnatomyDialog.phoneList = (PhoneList*)NativeCode.Allocate(PhoneList.SIZE);
 
         completed = false;
 

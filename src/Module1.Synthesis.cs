@@ -239,8 +239,7 @@ internal partial class Module1
 
     internal static unsafe std._Scalar_ptr_iterator_tag DefaultTag(std.DoubleVectorIterator* iterator, double** pointer)
     {
-        std._Scalar_ptr_iterator_tag scalarPtrIteratorTag = default(std._Scalar_ptr_iterator_tag);
-        return scalarPtrIteratorTag;
+        return default(std._Scalar_ptr_iterator_tag);
     }
 
     internal static unsafe double* CopyDoublesPlain(
@@ -398,11 +397,11 @@ internal partial class Module1
     /// The destination holds 32 bytes, terminator included. strcpy_s reports an error rather than
     /// writing past it.
     /// </summary>
-    internal static unsafe int CopyName(FixedText.Name* _Dest, sbyte* _Source) => (int)Module1.strcpy_s((sbyte*)_Dest, 32U, _Source);
+    internal static unsafe int CopyName(FixedText.Name* _Dest, sbyte* _Source) => Module1.strcpy_s((sbyte*)_Dest, 32U, _Source);
 
     internal static unsafe int CopyUnit(FixedText.Unit* _Dest, sbyte* _Source)
     {
-        return (int)Module1.strcpy_s((sbyte*)_Dest, 16U, _Source);
+        return Module1.strcpy_s((sbyte*)_Dest, 16U, _Source);
     }
 
     /// <summary>
@@ -916,7 +915,7 @@ internal partial class Module1
             vowelFlag = (PhoneList*)((nint)vowelFlag + 424);
         }
         while (--phoneCount > 0U);
-        PhoneList* row = (PhoneList*)((nint)phoneList + 108544);
+        PhoneList* row = (PhoneList*)((nint)phoneList + PhoneList.TABLE_OFFSET);
         for (uint rowCount = 256; rowCount > 0U; --rowCount)
         {
             PhoneList* cell = row;
@@ -1004,7 +1003,7 @@ internal partial class Module1
             section += 5;
             area = (VocalTract*)((nint)area + 160);
         }
-        while (section - 2 < 40);
+        while (section - 2 < VocalTract.NUM_SECTIONS);
         if (minIndex == -1)
             return 1.0;
         // The search window is 8 sections either side of the narrowest section, clamped to 0..39.
@@ -1013,25 +1012,24 @@ internal partial class Module1
         int lastSection = minIndex + 8;
         if (firstSection < 0)
             firstSection = 0;
-        if (lastSection >= 40)
-            lastSection = 39;
+        if (lastSection >= VocalTract.NUM_SECTIONS)
+            lastSection = VocalTract.NUM_SECTIONS - 1;
         double threshold = minArea + 0.01;
         Module1.ApplyConsonantShape(phoneList, vocalTract, vowelIndex, consIndex, lowerDegree);
         double minAreaNear = 1000000.0;
         if (firstSection <= lastSection)
         {
-            VocalTract* sectionArea = (VocalTract*)((nint)vocalTract + firstSection * 32 + 19290600);
+            VocalTract* sectionArea = (VocalTract*)((nint)vocalTract + firstSection * VocalTract.SECTION_SIZE + VocalTract.SECTION_OFFSET);
             for (uint remaining = (uint)(lastSection - firstSection + 1); remaining > 0U; --remaining)
             {
                 if (*(double*)sectionArea < minAreaNear)
                     minAreaNear = *(double*)sectionArea;
-                sectionArea = (VocalTract*)((nint)sectionArea + 32);
+                sectionArea = (VocalTract*)((nint)sectionArea + VocalTract.SECTION_SIZE);
             }
         }
         // The lower bound already closes enough, so no bisection is needed.
         if (minAreaNear <= threshold)
             return 0.36;
-        double result;
         // Ten halvings shrink the 0.64-wide interval to 0.64/1024 = 0.000625, and the midpoint is
         // returned.
         for (uint step = 10; step > 0U; --step)
@@ -1041,12 +1039,12 @@ internal partial class Module1
             double minAreaStep = 1000000.0;
             if (firstSection <= lastSection)
             {
-                VocalTract* sectionArea = (VocalTract*)((nint)vocalTract + firstSection * 32 + 19290600);
+                VocalTract* sectionArea = (VocalTract*)((nint)vocalTract + firstSection * VocalTract.SECTION_SIZE + VocalTract.SECTION_OFFSET);
                 for (uint remaining = (uint)(lastSection - firstSection + 1); remaining > 0U; --remaining)
                 {
                     if (*(double*)sectionArea < minAreaStep)
                         minAreaStep = *(double*)sectionArea;
-                    sectionArea = (VocalTract*)((nint)sectionArea + 32);
+                    sectionArea = (VocalTract*)((nint)sectionArea + VocalTract.SECTION_SIZE);
                 }
             }
             // The tract is narrow enough at this degree, so the answer lies at or below it.
@@ -1055,8 +1053,7 @@ internal partial class Module1
             else
                 lowerDegree = consDegree;
         }
-        result = (upperDegree + lowerDegree) * 0.5;
-        return result;
+        return (upperDegree + lowerDegree) * 0.5;
     }
 
     /// <summary>
@@ -1093,7 +1090,7 @@ internal partial class Module1
         Module1.calculateTVParams(vocalTract);
     }
 
-    internal static unsafe int CopyPhoneName(FixedText.PhoneName* _Dest, sbyte* _Source) => (int)Module1.strcpy_s((sbyte*)_Dest, 17U, _Source);
+    internal static unsafe int CopyPhoneName(FixedText.PhoneName* _Dest, sbyte* _Source) => Module1.strcpy_s((sbyte*)_Dest, 17U, _Source);
 
     /// <summary>
     /// Clears 30 pole and 30 zero entries, each two doubles and a flag, plus the byte at 1022.

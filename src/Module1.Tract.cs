@@ -46,7 +46,7 @@ internal partial class Module1
         double pharynxLength = anatomy[0] + anatomy[1];
         double length = pharynxLength + anatomy[3] + anatomy[4] + anatomy[11];
         double sectionLength = length / VocalTract.NUM_SECTIONS;
-        double angle = anatomy[12] * Math.PI / 180.0;
+        double angle = anatomy[NativeCode.ANGLE_PARAM] * Math.PI / 180.0;
 
         for (int s = 0; s < VocalTract.NUM_SECTIONS; s++)
         {

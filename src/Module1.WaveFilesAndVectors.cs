@@ -71,13 +71,11 @@ internal partial class Module1
         {
             do
             {
-                uint num = NumBytes - 1;
-                NumBytes = num;
-                int num2 = fgetc(*(int*)((uint)riff + 12u));
-                sbyte* ptr2 = ptr;
-                ptr = (sbyte *)ptr2 + 1;
-                int num3 = (int)(*ptr2);
-                if (num2 != num3)
+                NumBytes--;
+                int readByte = fgetc(*(int*)((uint)riff + 12u));
+                sbyte* expected = ptr;
+                ptr = expected + 1;
+                if (readByte != *expected)
                 {
                     return DDCRET.DDC_FILE_ERROR;
                 }
@@ -369,19 +367,19 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void WrapIndex(ComplexSignal* signal, int* index)
     {
-        int num = *(int*)signal;
-        if (num > 0)
+        int length = *(int*)signal;
+        if (length > 0)
         {
-            int num2 = *(int*)index;
+            int value = *index;
             // For a negative index, its magnitude is reduced first and subtracted from the length,
             // and the outer modulo turns an exact multiple into 0. With length 5, -7 gives (5 - 2)
             // % 5 = 3, and -5 gives (5 - 0) % 5 = 0.
-            if (num2 < 0)
+            if (value < 0)
             {
-                *(int*)index = (num - -num2 % num) % num;
+                *index = (length - -value % length) % length;
                 return;
             }
-            *(int*)index = num2 % num;
+            *index = value % length;
         }
     }
     /// <summary>

@@ -58,11 +58,11 @@ public class PhoConfigDialog : Form
     VocalTract* vt = VocalTractView.vocalTract;
 
     // Create labels and textboxes
-    labParamName = new Label[25];
-    labParamValue = new Label[25];
-    txtParamDomi = new TextBox[25];
+    labParamName = new Label[VocalTract.NUM_PARAMS];
+    labParamValue = new Label[VocalTract.NUM_PARAMS];
+    txtParamDomi = new TextBox[VocalTract.NUM_PARAMS];
 
-    for(int i = 0; i < 25; i++)
+    for(int i = 0; i < VocalTract.NUM_PARAMS; i++)
     {
       int x, y;
       // Two rows of 13 columns, 50 px apart: index 0 gives (55, 6), index 13 gives (55, 106),

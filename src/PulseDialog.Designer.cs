@@ -106,7 +106,7 @@ public unsafe partial class PulseDialog : Form
         this.labSpectralTilt.Refresh();
 
         scrF0.Minimum = (int)(60f * 100f);
-        scrF0.Maximum = (int)(520 * 100);
+        scrF0.Maximum = 520 * 100;
         scrF0.Value = (int)Math.Round(v->F0 * 100);
         this.labF0.Text = String.Format(MainWin.numberFormat, "{0:0.00}", v->F0);
         this.labF0.Refresh();

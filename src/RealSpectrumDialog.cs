@@ -100,7 +100,7 @@ public class RealSpectrumDialog : System.Windows.Forms.Form {
 		// 23.22 ms. The invariant format keeps the decimal point independent of the user's
 		// culture.
 		this.labWindowLength.Text = String.Format( RealSpectrumDialog.numberFormat,
-			"{0} pt = {1:#.##} ms", (int) RealSpectrumDialog.@params.windowLength_pt, 
+			"{0} pt = {1:#.##} ms", RealSpectrumDialog.@params.windowLength_pt, 
 				(double) (RealSpectrumDialog.@params.windowLength_pt) * 1000.0 / 22050.0 );
 		
 		TransformParams p = RealSpectrumDialog.@params;
@@ -108,20 +108,19 @@ public class RealSpectrumDialog : System.Windows.Forms.Form {
 		// = 46.44 ms.
 		int frameLength_pt = 1 << p.getFrameLengthExponent();
 		this.labFrameLength.Text = String.Format( RealSpectrumDialog.numberFormat, 
-			"{0} pt = {1:#.##} ms", (int)frameLength_pt, (double)( frameLength_pt ) * 1000.0 / 22050.0 );
+			"{0} pt = {1:#.##} ms", frameLength_pt, (double)( frameLength_pt ) * 1000.0 / 22050.0 );
 		
 		this.scrTimeStep.Minimum = 1;
 		this.scrTimeStep.Maximum = 512;
 		this.scrTimeStep.Value = RealSpectrumDialog.@params.timeStep_pt;
 		this.scrTimeStep.Text = String.Format( RealSpectrumDialog.numberFormat,
-			"{0} pt = {1:#.##} ms", (int) RealSpectrumDialog.@params.timeStep_pt, 
+			"{0} pt = {1:#.##} ms", RealSpectrumDialog.@params.timeStep_pt, 
 				(double) (RealSpectrumDialog.@params.timeStep_pt) * 1000.0 / 22050.0 );
 
 		this.labTimeStep.Text = String.Format( RealSpectrumDialog.numberFormat,
-			"{0} pt = {1:#.##} ms", (int) RealSpectrumDialog.@params.timeStep_pt,
+			"{0} pt = {1:#.##} ms", RealSpectrumDialog.@params.timeStep_pt,
 				(double) (RealSpectrumDialog.@params.timeStep_pt) * 1000.0 / 22050.0 );
-		int windowShape = RealSpectrumDialog.@params.windowShape;
-		switch (windowShape) 
+		switch (RealSpectrumDialog.@params.windowShape) 
 		{
 			case 0:
 				this.radRectangularWindow.Checked = true;
@@ -133,8 +132,7 @@ public class RealSpectrumDialog : System.Windows.Forms.Form {
 				this.radGaussianWindow.Checked = true;
 				break;
 		}
-		int track = RealSpectrumDialog.@params.track;
-		switch (track) 
+		switch (RealSpectrumDialog.@params.track) 
 		{
 			case 0:
 				this.radMainTrack.Checked = true;

@@ -27,7 +27,7 @@ internal unsafe struct Phonation
 }
 
 /// <summary> One 104-byte parameter record of the tract. </summary>
-[StructLayout(LayoutKind.Explicit, Size = 104)]
+[StructLayout(LayoutKind.Explicit, Size = VocalTract.PARAM_SIZE)]
 internal struct TractParam
 {
     [FieldOffset(0)] internal double value;
@@ -71,7 +71,7 @@ internal struct GesMod
 /// <summary> 14 doubles: lengths in cm, entry 12 an angle in degrees. </summary>
 internal struct AnatomyParams
 {
-    internal const int SIZE = 14 * 8;
+    internal const int SIZE = NativeCode.NUM_ANATOMY_PARAMS * 8;
 }
 
 /// <summary> Parameters of the LF model of the glottal excitation. </summary>

@@ -362,8 +362,7 @@ namespace VocalTractLab
             this.labParams = new Label[] { this.labParam0, this.labParam1, this.labParam2, 
                             this.labParam3, this.labParam4, this.labParam5 };
 
-            PaintArea painter = new PaintArea();
-            this.picGlottis = painter;
+            this.picGlottis = new PaintArea();
             this.picGlottis.Dock = DockStyle.Fill;
             this.panelGlottis.Controls.Add(this.picGlottis);
         }
