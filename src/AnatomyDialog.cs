@@ -105,20 +105,10 @@ public partial class AnatomyDialog : System.Windows.Forms.Form {
 
             // Entry 12 is an angle and is shown in degrees; every other entry is a length in cm.
             if (p == NativeCode.ANGLE_PARAM) {
-                object[] formatArgs;
-
-                formatArgs = new object[1];
-                formatArgs[0] = param;
-
-                labelText = string.Format(MainWin.numberFormat, "{0:0.00}°", formatArgs);
+                labelText = string.Format(MainWin.numberFormat, "{0:0.00}°", param);
             }
             else {
-                object[] formatArgs;
-
-                formatArgs = new object[1];
-                formatArgs[0] = param;
-
-                labelText = string.Format(MainWin.numberFormat, "{0:0.00} cm", formatArgs);
+                labelText = string.Format(MainWin.numberFormat, "{0:0.00} cm", param);
             }
 
             this.labParamValue[p].Text = labelText;
@@ -265,11 +255,8 @@ public partial class AnatomyDialog : System.Windows.Forms.Form {
             while (p < NativeCode.NUM_ANATOMY_PARAMS);
 
             if (index != uint.MaxValue) {
-                double param;
-
                 // Inverse of the scaling in setControls: 1234 becomes 12.34.
-                param = scroll.Value / 100.0;
-                *(double*)((byte*)AdaptationView.anatomyParams + index * 8) = param;
+                *(double*)((byte*)AdaptationView.anatomyParams + index * 8) = scroll.Value / 100.0;
 
                 // The tract is resynthesized before the phone is adapted, so the phone is fitted
                 // to the new anatomy; the controls are then refreshed from the possibly normalized

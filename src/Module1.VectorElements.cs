@@ -728,8 +728,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void CloseWaveFile(WaveFile* waveFile)
   {
-    WaveFile* waveFilePtr = waveFile;
-    if (*(int*) ((IntPtr) waveFilePtr + 8) == 0)
+    if (*(int*) ((IntPtr) waveFile + 8) == 0)
       return;
     Module1.FinalizeRiffFile((RiffFile*) waveFile);
   }

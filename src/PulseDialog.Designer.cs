@@ -152,8 +152,7 @@ public unsafe partial class PulseDialog : Form
         if (PulseDialog.updateControls)
             return;
 
-        double newValue = (Double)scrOpenQuotient.Value / 100;
-        TDS_View.pulseParams->OQ = newValue;
+        TDS_View.pulseParams->OQ = (Double)scrOpenQuotient.Value / 100;
 
         this.setControls();
         paintPulse();
@@ -165,8 +164,7 @@ public unsafe partial class PulseDialog : Form
         if (PulseDialog.updateControls)
             return;
 
-        double newValue = (Double)scrSpectralTilt.Value / 100;
-        TDS_View.pulseParams->TL = newValue;
+        TDS_View.pulseParams->TL = (Double)scrSpectralTilt.Value / 100;
 
         this.setControls();
         paintPulse();
@@ -178,8 +176,7 @@ public unsafe partial class PulseDialog : Form
         if (PulseDialog.updateControls)
             return;
 
-        double newValue = (Double)scrShapeQuotient.Value / 100;
-        TDS_View.pulseParams->SQ = newValue;
+        TDS_View.pulseParams->SQ = (Double)scrShapeQuotient.Value / 100;
 
         this.setControls();
         paintPulse();
@@ -191,8 +188,7 @@ public unsafe partial class PulseDialog : Form
         if (PulseDialog.updateControls)
             return;
 
-        double newValue = (double)(scrF0.Value) / 100;
-        TDS_View.pulseParams->F0 = newValue;
+        TDS_View.pulseParams->F0 = (double)(scrF0.Value) / 100;
 
         this.setControls();
         paintPulse();

@@ -79,8 +79,7 @@ public class RealSpectrumDialog : System.Windows.Forms.Form {
 		{
 			this.scrLifterSize.Enabled = false;
 		}
-		int lifterSize = RealSpectrumDialog.@params.lifterSize_pt;
-		this.labLifterSize.Text = lifterSize.ToString() + " pt";
+		this.labLifterSize.Text = RealSpectrumDialog.@params.lifterSize_pt.ToString() + " pt";
 		if (RealSpectrumDialog.@params.type == 2) 
 		{
 			this.btnLPCPolesMinus.Enabled = true;
@@ -91,8 +90,7 @@ public class RealSpectrumDialog : System.Windows.Forms.Form {
 			this.btnLPCPolesMinus.Enabled = false;
 			this.btnLPCPolesPlus.Enabled = false;
 		}
-		int numPoles = RealSpectrumDialog.@params.numLPCPoles;
-		this.labLPCPoles.Text = numPoles.ToString();
+		this.labLPCPoles.Text = RealSpectrumDialog.@params.numLPCPoles.ToString();
 		this.scrWindowLength.Minimum = 1;
 		this.scrWindowLength.Maximum = 1024;
 		this.scrWindowLength.Value = RealSpectrumDialog.@params.windowLength_pt;
@@ -103,10 +101,9 @@ public class RealSpectrumDialog : System.Windows.Forms.Form {
 			"{0} pt = {1:#.##} ms", RealSpectrumDialog.@params.windowLength_pt, 
 				(double) (RealSpectrumDialog.@params.windowLength_pt) * 1000.0 / 22050.0 );
 		
-		TransformParams p = RealSpectrumDialog.@params;
 		// The frame length is a power of two taken from the params, e.g. exponent 10 gives 1024 pt
 		// = 46.44 ms.
-		int frameLength_pt = 1 << p.getFrameLengthExponent();
+		int frameLength_pt = 1 << RealSpectrumDialog.@params.getFrameLengthExponent();
 		this.labFrameLength.Text = String.Format( RealSpectrumDialog.numberFormat, 
 			"{0} pt = {1:#.##} ms", frameLength_pt, (double)( frameLength_pt ) * 1000.0 / 22050.0 );
 		
@@ -145,8 +142,7 @@ public class RealSpectrumDialog : System.Windows.Forms.Form {
 				break;
 		}
 		this.chkApplyLowpass.Checked = RealSpectrumDialog.@params.applyLowpassFilter;
-		double cutoffFreq = RealSpectrumDialog.@params.cutoffFreq;
-		this.labCutoffFrequency.Text = cutoffFreq.ToString() + " Hz";
+		this.labCutoffFrequency.Text = RealSpectrumDialog.@params.cutoffFreq.ToString() + " Hz";
 		// The cutoff scroll bar is only ranged (50 to 10000 Hz) and loaded while filtering is on.
 		// The cast to int truncates any fractional cutoff.
 		if (RealSpectrumDialog.@params.applyLowpassFilter) 
