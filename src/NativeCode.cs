@@ -2,10 +2,10 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// The calls the dialogs make into the program's native half: memory blocks and the anatomy.
-/// The anatomy is a plain model (the full one would outgrow all its callers): a table of 14 named
-/// parameters with their ranges, a template that scales the adult values by age and sex, and a
-/// synthesis that stores the anatomy in the tract and recomputes its geometry.
+/// The calls the dialogs make into the program's native half: memory blocks, strings and the
+/// anatomy. The anatomy is a plain model (the full one belongs to the native half): a table of 14
+/// named parameters with their ranges, a template that scales the adult values by age and sex, and
+/// a synthesis that stores the anatomy in the tract and recomputes its geometry.
 /// </summary>
 internal static unsafe class NativeCode
 {
