@@ -8,7 +8,7 @@ internal partial class Module1
   /// container's [first, last] range at offsets 4 and 8; one past the end is allowed. The owner
   /// slot is cleared first, so a failed check leaves no owner recorded.
   /// </summary>
-  internal static unsafe std.VectorIterator* CreateVectorIterator(std.VectorIterator* iterator, std.NativeString* _Ptr, std._Container_base* _Pvector)
+  internal static unsafe std.StringConstIterator* CreateStringConstIterator(std.StringConstIterator* iterator, std.NativeString* _Ptr, std._Container_base* _Pvector)
   {
     *(int*) iterator = 0;
     // The comparisons are unsigned 32-bit, so addresses above 2 GB still order correctly.
@@ -23,7 +23,7 @@ internal partial class Module1
   /// Returns the element count between two iterators of the same container. It does not return a
   /// byte count. For example, positions 1056 and 1000 give 56 / 28 = 2.
   /// </summary>
-  internal static unsafe int StringDistance(std.VectorIterator* iterator, std.VectorIterator* _Right)
+  internal static unsafe int StringDistance(std.StringConstIterator* iterator, std.StringConstIterator* _Right)
   {
     uint container = (uint) *(int*) iterator;
     // A zero owner, or iterators from different containers, are reported as invalid before any
@@ -34,7 +34,7 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool AreSameIterator(std.VectorIterator* iterator, std.VectorIterator* _Right)
+  internal static unsafe bool AreSameIterator(std.StringConstIterator* iterator, std.StringConstIterator* _Right)
   {
     // Same ownership rule as StringDistance. Iterators are equal only if both the owner and the
     // position match.

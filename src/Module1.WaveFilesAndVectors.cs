@@ -1013,7 +1013,7 @@ internal partial class Module1
         *(int*)((uint)iterator + 4u) = (int)_Ptr;
         return iterator;
     }
-    internal static unsafe int StringIteratorDifference(std.StringIterator *iterator, std.VectorIterator *_Right)
+    internal static unsafe int StringIteratorDifference(std.StringIterator *iterator, std.StringConstIterator *_Right)
     {        
         uint num = *(uint*)iterator;
         if (num == 0 || (int)num != *(int*)_Right)
@@ -1023,7 +1023,7 @@ internal partial class Module1
         return (*(int*)((uint)iterator + 4u) - *(int*)((uint)_Right + 4u)) / 28;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool StringConstIteratorNotEqual(std.VectorIterator *iterator, std.VectorIterator *_Right)
+    internal static unsafe bool StringConstIteratorNotEqual(std.StringConstIterator *iterator, std.StringConstIterator *_Right)
     {
         uint num = *(uint*)iterator;
         if (num == 0 || (int)num != *(int*)_Right)

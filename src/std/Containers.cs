@@ -12,7 +12,7 @@ namespace std
   /// offset 4.
   /// </summary>
   [StructLayout(layoutKind: LayoutKind.Sequential, CharSet = CharSet.Ansi)]
-  internal struct VectorIterator
+  internal struct StringConstIterator
   {
 
   }
@@ -116,7 +116,7 @@ namespace std
   }
 
   /// <summary>
-  /// Same two-slot layout as VectorIterator, but the container slot points at a VectorCore.
+  /// Same two-slot layout as StringConstIterator, but the container slot points at a VectorCore.
   /// </summary>
   [StructLayout(layoutKind: LayoutKind.Sequential, CharSet = CharSet.Ansi)]
   internal struct BoundedIterator
