@@ -2,10 +2,11 @@ using System;
 
 /// <summary>
 /// The geometry of the vocal tract: a plain model (the full articulatory model belongs to the
-/// native half, which is not here). The tract is a tube of 40 sections from the glottis to the lips, its length and
-/// widths taken from the anatomy stored in the tract. Each of the 25 parameters widens or narrows
-/// the sections around one place of the tube, in proportion to its distance from its neutral
-/// value; at their neutral values the tube is open, and no area falls below 0.
+/// native half, which is not here). The tract is a tube of 40 sections from the glottis to the
+/// lips, its length and widths taken from the anatomy stored in the tract. Each of the 25
+/// parameters widens or narrows the sections around one place of the tube, in proportion to its
+/// distance from its neutral value; at their neutral values the tube is open, and no area falls
+/// below 0.
 /// </summary>
 internal partial class Module1
 {
@@ -89,8 +90,6 @@ internal partial class Module1
             }
         }
     }
-
-    /// <summary> The geometry as ApplyConsonantShape calls it. </summary>
 
     /// <summary>
     /// Writes the string as null-terminated ANSI text into dest, cut to maxLength - 1 characters.

@@ -399,7 +399,8 @@ internal partial class Module1
 
   /// <summary>
   /// Copies one 152-byte phone description. The leading string goes through AssignString and the
-  /// rest are plain field copies. Single bytes sit at 48, 80 and 112; their padding bytes are not copied.
+  /// rest are plain field copies. Single bytes sit at 48, 80 and 112; their padding bytes are not
+  /// copied.
   /// </summary>
   internal static unsafe Song.PhoneDesc* CopyPhoneDesc(Song.PhoneDesc* target, Song.PhoneDesc* source)
   {
@@ -423,8 +424,8 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Copy-constructs a note at _Ptr from _Val with CopyNote. A null _Ptr builds nothing and counts as
-  /// success. The allocator argument is unused.
+  /// Copy-constructs a note at _Ptr from _Val with CopyNote. A null _Ptr builds nothing and counts
+  /// as success. The allocator argument is unused.
   /// </summary>
   internal static unsafe void ConstructNote(std.NoteAllocator* allocator, Note* _Ptr, Note* _Val)
   {
@@ -656,8 +657,8 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Visits the note with DestroyNote. Only when bit 0 of flags is set is its storage also freed. It
-  /// returns the pointer either way.
+  /// Visits the note with DestroyNote. Only when bit 0 of flags is set is its storage also freed.
+  /// It returns the pointer either way.
   /// </summary>
   internal static unsafe void* DeleteNote(Note* note, uint flags)
   {
